@@ -25,9 +25,9 @@ public class Preferences
 		this._score = PlayerPrefs.GetInt("score");
 		this._rateUs = PlayerPrefs.GetInt("rateUs");
 		this._levelUnlock = PlayerPrefs.GetInt("levelUnlock", 1);
-		this.flavourUnlock1 = PlayerPrefs.GetInt("flavorUnlock", 1);
-		this.flavourUnlock2 = PlayerPrefs.GetInt("flavorUnlock", 1);
-		this.flavourUnlock3 = PlayerPrefs.GetInt("flavorUnlock", 1);
+		this.flavourUnlock1 = PlayerPrefs.GetInt("flavorUnlock1", 1);
+		this.flavourUnlock2 = PlayerPrefs.GetInt("flavorUnlock2", 1);
+		this.flavourUnlock3 = PlayerPrefs.GetInt("flavorUnlock3", 1);
 	}
 
 	private void Save()
@@ -36,9 +36,9 @@ public class Preferences
 		PlayerPrefs.SetInt("rateUs", this._rateUs);
 		PlayerPrefs.SetInt("levelUnlock", this._levelUnlock);
 		PlayerPrefs.SetInt("score", this._score);
-		PlayerPrefs.SetInt("flavorUnlock", this.flavourUnlock1);
-		PlayerPrefs.SetInt("flavorUnlock", this.flavourUnlock2);
-		PlayerPrefs.SetInt("flavorUnlock", this.flavourUnlock3);
+		PlayerPrefs.SetInt("flavorUnlock1", this.flavourUnlock1);
+		PlayerPrefs.SetInt("flavorUnlock2", this.flavourUnlock2);
+		PlayerPrefs.SetInt("flavorUnlock3", this.flavourUnlock3);
 		PlayerPrefs.Save();
 	}
 

@@ -1,0 +1,4 @@
+public enum CaptureMethod
+{
+    AppCapture_Synch
+}
