@@ -14,7 +14,9 @@ public abstract class SceneTest
         Host.Log = false;
         PlayerPrefs.DeleteAll();
         Restart();
-        Make("tk2dCamera", null, typeof(Camera)).tag = "MainCamera";
+        GameObject camera = Make("tk2dCamera", null, typeof(Camera));
+        camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0, 0, -10);
         AppLovin.preloadedCount = AppLovin.shownCount = 0;
     }
 
