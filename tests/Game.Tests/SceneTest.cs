@@ -33,6 +33,7 @@ public abstract class SceneTest
     {
         GameObject go = new GameObject(name);
         if (parent != null) go.transform.parent = parent.transform;
+        go.transform.localPosition = new Vector3();
         MethodInfo add = typeof(GameObject).GetMethod("AddComponent");
         foreach (Type type in components) add.MakeGenericMethod(type).Invoke(go, null);
         return go;

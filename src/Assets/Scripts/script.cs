@@ -233,6 +233,7 @@ public class makingScript : MonoBehaviour {
 				ItemStr(1);
 			}
 			
+			isCollide=false;
 			iTween.MoveTo (ItemsToCut [arrItem], iTween.Hash ("y", 1f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 1f, "delay", 2f));
 
 			SceneFunc();
