@@ -5,25 +5,6 @@ using Xunit;
 
 public class DragTests : SceneTest
 {
-    // Holds the mouse on the item and moves it to and fro between two x's for some frames; returns what each frame showed.
-    static List<T> Stir<T>(GameObject item, float left, float right, int frames, System.Func<T> seen)
-    {
-        List<T> shown = new List<T>();
-        Vector3 start = item.transform.position;
-        Host.MoveMouseTo(start);
-        Host.Press();
-        Host.Frame();
-        for (int i = 0; i < frames; i++)
-        {
-            Host.MoveMouseTo(new Vector3(i % 20 < 10 ? left : right, start.y + 1, start.z));
-            Host.Frame();
-            shown.Add(seen());
-        }
-        Host.Release();
-        Host.Frame();
-        return shown;
-    }
-
     [Fact]
     public void J5_DraggedItemsFollowTheMouseReturnStirAndKnead()
     {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -80,5 +81,24 @@ public abstract class SceneTest
         Host.Frame();
         Host.Release();
         Host.Frame();
+    }
+
+    // Holds the mouse on the item and moves it to and fro between two x's, one unit above where it was, for some frames; returns what each frame showed.
+    protected static List<T> Stir<T>(GameObject item, float left, float right, int frames, System.Func<T> seen)
+    {
+        List<T> shown = new List<T>();
+        Vector3 start = item.transform.position;
+        Host.MoveMouseTo(start);
+        Host.Press();
+        Host.Frame();
+        for (int i = 0; i < frames; i++)
+        {
+            Host.MoveMouseTo(new Vector3(i % 20 < 10 ? left : right, start.y + 1, start.z));
+            Host.Frame();
+            shown.Add(seen());
+        }
+        Host.Release();
+        Host.Frame();
+        return shown;
     }
 }
