@@ -27,9 +27,7 @@ public class MenuTests : SceneTest
         Preferences.Instance.LevelUnlock = 2;
         for (int start = 1; start <= 2; start++)
         {
-            Host.Reset();
             Restart();
-            Make("tk2dCamera", null, typeof(Camera)).tag = "MainCamera";
             mainMenu = MainMenu(out rateus, out controls);
             Host.Run(3f);
             Assert.Equal(start == 1 ? 0f : 12f, rateus.transform.localPosition.y, 3);
@@ -71,7 +69,6 @@ public class MenuTests : SceneTest
         Assert.False(PlayerPrefsX.GetBool("UNLOCK_REMOVEADS", true));
         PlayerPrefsX.SetBool("UNLOCK_REMOVEADS", true);
 
-        Host.Reset();
         Restart();
         Make("LockInApps", null, typeof(LockInApps));
         Host.Frame();

@@ -11,22 +11,22 @@ public abstract class SceneTest
 {
     protected SceneTest()
     {
-        Host.Reset();
         Host.Log = false;
         PlayerPrefs.DeleteAll();
         Restart();
-        GameObject camera = Make("tk2dCamera", null, typeof(Camera));
-        camera.tag = "MainCamera";
-        camera.transform.position = new Vector3(0, 0, -10);
         AppLovin.preloadedCount = AppLovin.shownCount = 0;
     }
 
-    /// <summary>As after a restart of the game: its singletons are made anew and read the saved preferences.</summary>
+    /// <summary>As after a restart of the game: a new world with a main camera, and the game's singletons made anew from the saved preferences.</summary>
     protected static void Restart()
     {
+        Host.Reset();
         foreach (Type type in new[] { typeof(GameManager), typeof(Preferences), typeof(adsManager), typeof(BgSoundController) })
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
                 if (field.FieldType == type) field.SetValue(null, null);
+        GameObject camera = Make("tk2dCamera", null, typeof(Camera));
+        camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0, 0, -10);
     }
 
     /// <summary>A placeholder object with the components the scripts ask of it.</summary>

@@ -447,6 +447,7 @@ public class pattieMaking : MonoBehaviour {
 	{
 		GameObject.Find("eat").SetActive(false);
 		startEating =true;
+		sceneno =1;
 	}
 	public void screenshot()
 	{

@@ -204,6 +204,7 @@ public class Scene4 : MonoBehaviour
 
     public void onItemsPresss(int k)
     {
+        tempSelection = k;
         StartCoroutine(emitSpark());
         iTween.MoveTo(GameObject.Find("ButtonsBar"), iTween.Hash("y", 0.23f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 0.1f));
         temp = k;
@@ -426,6 +427,7 @@ public class Scene4 : MonoBehaviour
 			Debug.Log ("inside pic");
 	        picCount++;
 	        string soc = "ScreenShot" + picCount +".png";
+	        imageStr = soc;
 	        Application.CaptureScreenshot(soc);
 	      	if(File.Exists(soc)==false)  
 			{

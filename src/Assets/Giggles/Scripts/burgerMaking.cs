@@ -479,6 +479,8 @@ public class burgerMaking : MonoBehaviour
 
 	public void eatBtn(){
 		GameObject.Find("eat").GetComponent<MeshRenderer>().enabled = false;
+		startEating = true;
+		sceneno = 1;
 	}
 
 	public void screenshot(){

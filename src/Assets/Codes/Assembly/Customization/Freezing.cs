@@ -25,6 +25,7 @@ public class Freezing : MonoBehaviour {
 
 
 	void Start () {
+		thisAudio = GetComponent<AudioSource> ();
 		GameObject.Find ("next").GetComponent<tk2dButton>().enabled=false;
 		GameObject.Find ("next").GetComponent<MeshRenderer> ().enabled=false;
 		GameObject.Find ("fire (2)").GetComponent<tk2dSprite> ().SetSprite (GameManager.Instance.selectedFlavour + "_03");
@@ -363,6 +364,7 @@ public class Freezing : MonoBehaviour {
 	public void eatBtn(){
 		GameObject.Find ("eat").SetActive (false);
 		startEating = true;
+		sceneno = 1;
 
 	}
 
