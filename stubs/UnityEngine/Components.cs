@@ -45,9 +45,7 @@ namespace UnityEngine
         bool playing;
         double startedAt;
 
-        public bool loop { get; set; }
-
-        public bool isPlaying { get { return playing && (loop || World.time < startedAt + ClipLength); } }
+        public bool isPlaying { get { return playing && World.time < startedAt + ClipLength; } }
 
         public void Play() { playing = true; startedAt = World.time; }
 
@@ -79,7 +77,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float orthographicSize { get; set; } = 5f;
+        const float orthographicSize = 5f;
 
         public static Camera main
         {
@@ -190,12 +188,9 @@ namespace UnityEngine
         {
             string path = url.StartsWith("file://") ? url.Substring("file://".Length) : url;
             if (File.Exists(path)) data = File.ReadAllBytes(path);
-            else error = "Couldn't open " + url;
         }
 
         public bool isDone { get { return true; } }
-
-        public string error { get; private set; }
 
         public void LoadImageIntoTexture(Texture2D texture)
         {

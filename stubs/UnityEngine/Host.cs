@@ -126,8 +126,6 @@ namespace UnityEngine
             for (double end = World.time + seconds - 1e-6; World.time < end;) Frame();
         }
 
-        public static float Time { get { return (float)World.time; } }
-
         /// <summary>Puts the mouse on this screen point (pixels, origin bottom left).</summary>
         public static void MoveMouse(float x, float y) { Input.mouse = new Vector3(x, y, 0); }
 
