@@ -45,7 +45,10 @@ namespace UnityEngine
         bool playing;
         double startedAt;
 
-        public bool isPlaying { get { return playing && World.time < startedAt + ClipLength; } }
+        /// <summary>Set by the scene for a looping sound; any other plays for a short clip's length.</summary>
+        public bool loop { get; set; }
+
+        public bool isPlaying { get { return playing && (loop || World.time < startedAt + ClipLength); } }
 
         public void Play() { playing = true; startedAt = World.time; }
 

@@ -59,6 +59,7 @@ public class KitchenTests : SceneTest
         GameObject cover = Make("machineCover");
         cover.transform.localPosition = new Vector3(7.65f, 0, 0);
         MakeAll(new[] { typeof(AudioSource) }, "stovesound", "Completion Sound");
+        Get<AudioSource>("stovesound").loop = true;
         GameObject next = Make("next");
         FlavourPouring scene = Game<FlavourPouring>();
         Host.Frame();
@@ -67,6 +68,7 @@ public class KitchenTests : SceneTest
         Assert.Equal(0.02f, cover.transform.localPosition.x, 3);
         Assert.True(Get<AudioSource>("stovesound").isPlaying);
         Host.Run(10f);
+        Assert.True(Get<AudioSource>("stovesound").isPlaying);
         Assert.Equal("ice3", SpriteOf("icecream"));
         Assert.Equal(0f, next.transform.localPosition.x);
         Host.Run(14f);
