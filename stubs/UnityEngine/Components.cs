@@ -55,11 +55,11 @@ namespace UnityEngine
         public void Stop() { playing = false; }
     }
 
-    public class Collider : Component
+    public abstract class Collider : Component
     {
         public bool enabled { get; set; } = true;
 
-        public virtual Bounds bounds { get { return new Bounds(transform.position, new Vector3()); } }
+        public abstract Bounds bounds { get; }
     }
 
     public class BoxCollider : Collider

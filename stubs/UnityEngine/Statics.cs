@@ -104,11 +104,11 @@ namespace UnityEngine
         public static void Log(object message) { if (World.log) Console.WriteLine(message); }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began }
 
     public struct Touch
     {
-        public TouchPhase phase { get; internal set; }
+        public TouchPhase phase { get; }
     }
 
     public static class Input
@@ -125,7 +125,7 @@ namespace UnityEngine
         public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
     }
 
-    public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+    public enum AndroidActivityIndicatorStyle { DontShow = -1, InversedLarge = 1, InversedSmall = 3 }
 
     public static class Handheld
     {

@@ -70,9 +70,7 @@ public class BiryaniTests : SceneTest
         Stir(items[9], 10f, 18f, 260, PanSprite);
         Assert.Equal("step7final", PanSprite());
         Assert.True(Get<tk2dButton>("next").enabled && Get<MeshRenderer>("next").enabled);
-        scene.nextBtn(0);
-        Host.Frame();
-        Assert.Equal(3, Application.loadedLevel);
+        Assert.Equal(3, LevelAfter(() => scene.nextBtn(0)));
     }
 
     [Fact]
@@ -101,9 +99,7 @@ public class BiryaniTests : SceneTest
         Host.Run(8.5f);
         Assert.False(Get<rotateSomething>("BOWLITEMS").enabled);
         Assert.True(Get<tk2dButton>("next").enabled && Get<MeshRenderer>("next").enabled);
-        scene.nextBtn(0);
-        Host.Frame();
-        Assert.Equal(4, Application.loadedLevel);
+        Assert.Equal(4, LevelAfter(() => scene.nextBtn(0)));
     }
 
     [Fact]
@@ -125,8 +121,6 @@ public class BiryaniTests : SceneTest
         Assert.Equal("foodcolorinpot_03", Get<SpriteRenderer>("bowlitem3").sprite.name);
         Assert.Equal(-0.2f, GameObject.Find("lid").transform.position.y, 3);
         Assert.True(Get<tk2dButton>("next").enabled && Get<ParticleSystem>("afterpart").isPlaying);
-        scene.nextBtn(0);
-        Host.Frame();
-        Assert.Equal(5, Application.loadedLevel);
+        Assert.Equal(5, LevelAfter(() => scene.nextBtn(0)));
     }
 }

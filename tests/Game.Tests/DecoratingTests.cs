@@ -101,16 +101,12 @@ public class DecoratingTests : SceneTest
         Assert.True(GameObject.Find("JuiceWater").transform.localScale.y <= 0);
         Assert.Null(GameObject.Find("orange"));
 
-        scene.replayBtnPressed();
-        Host.Frame();
-        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(1, LevelAfter(() => scene.replayBtnPressed()));
         Restart();
         scene = Serving();
         Host.Frame();
         Assert.False(Get<MeshRenderer>("LOCK2").enabled);
-        scene.homeBtn();
-        Host.Frame();
-        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(1, LevelAfter(() => scene.homeBtn()));
     }
 
     static int[] PngSize(byte[] png)
@@ -162,9 +158,7 @@ public class DecoratingTests : SceneTest
         Click(donut.transform.position);
         Assert.Equal(1, CountClones());
         Assert.True(Get<AudioSource>("eatSOund").isPlaying);
-        scene.nextBtn();
-        Host.Frame();
-        Assert.Equal(5, Application.loadedLevel);
+        Assert.Equal(5, LevelAfter(() => scene.nextBtn()));
     }
 
     static burgerMaking CandyMaker()
@@ -250,9 +244,7 @@ public class DecoratingTests : SceneTest
         Click(new Vector3(2, -1, 0));
         Assert.Equal(1, CountClones());
         Assert.True(Get<AudioSource>("eatSOund").isPlaying);
-        scene.nextBtnFinal();
-        Host.Frame();
-        Assert.Equal(6, Application.loadedLevel);
+        Assert.Equal(6, LevelAfter(() => scene.nextBtnFinal()));
     }
 
     [Fact]
@@ -321,8 +313,6 @@ public class DecoratingTests : SceneTest
         scene.eatBtn();
         Click(donut.transform.position);
         Assert.Equal(1, CountClones());
-        scene.nextBtn();
-        Host.Frame();
-        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(2, LevelAfter(() => scene.nextBtn()));
     }
 }

@@ -97,18 +97,14 @@ public class DumplingTests : SceneTest
         Assert.True(Get<tk2dButton>("Sc2next").enabled);
         Assert.False(Get<MeshRenderer>("Scene2Item1").enabled);
 
-        scene.nextBtn(12);
-        Host.Frame();
-        Assert.Equal(3, Application.loadedLevel);
+        Assert.Equal(3, LevelAfter(() => scene.nextBtn(12)));
         FillingScene(out items, out toCut);
         Host.Frame();
         Host.Frame();
         Assert.Equal(4, Application.loadedLevel);
         scene = FillingScene(out items, out toCut);
         Host.Frame();
-        scene.backBtn(21);
-        Host.Frame();
-        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(2, LevelAfter(() => scene.backBtn(21)));
     }
 
     [Fact]

@@ -138,8 +138,6 @@ public class EffectsTests : SceneTest
         Host.Frame();
         Assert.Equal((2, 3), (GameManager.Instance.SelectedDumpling, Application.loadedLevel));
         Make("Dialogue Selection", null, typeof(AudioSource));
-        selection.backBtn();
-        Host.Frame();
-        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(1, LevelAfter(() => selection.backBtn()));
     }
 }

@@ -46,9 +46,7 @@ public class KitchenTests : SceneTest
         Assert.True(Get<tk2dButton>("bakenext").enabled && Get<MeshRenderer>("bakenext").enabled);
         Host.Run(2f);
         Assert.Equal(-0.59f, GameObject.Find("Lid").transform.localScale.y, 3);
-        scene.nextBtn();
-        Host.Frame();
-        Assert.Equal(4, Application.loadedLevel);
+        Assert.Equal(4, LevelAfter(() => scene.nextBtn()));
     }
 
     [Fact]
@@ -133,9 +131,7 @@ public class KitchenTests : SceneTest
         Assert.Equal(19.23f, GameObject.Find("tk2dCamera").transform.localPosition.x, 2);
         Assert.True(stand.GetComponent<JuiceScene>().enabled);
         Assert.Equal("dialogue_17", SpriteOf("text"));
-        scene.nextBtn();
-        Host.Frame();
-        Assert.Equal(5, Application.loadedLevel);
+        Assert.Equal(5, LevelAfter(() => scene.nextBtn()));
     }
 
     [Fact]
@@ -249,9 +245,7 @@ public class KitchenTests : SceneTest
         Host.Run(30f);
         Assert.Equal("frymoud21", SpriteOf("shapes (3)1"));
         Assert.True(Get<tk2dButton>("next2").enabled && Get<MeshRenderer>("next2").enabled);
-        scene.nextBtn();
-        Host.Frame();
-        Assert.Equal(3, Application.loadedLevel);
+        Assert.Equal(3, LevelAfter(() => scene.nextBtn()));
     }
 
     [Fact]
@@ -321,8 +315,6 @@ public class KitchenTests : SceneTest
 
         scene.girlsSelection(3);
         Assert.Equal("girl3_03", SpriteOf("Girl"));
-        scene.homeBtn();
-        Host.Frame();
-        Assert.Equal(4, Application.loadedLevel);
+        Assert.Equal(4, LevelAfter(() => scene.homeBtn()));
     }
 }

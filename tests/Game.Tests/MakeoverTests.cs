@@ -90,16 +90,12 @@ public class MakeoverTests : SceneTest
         Assert.Single(Host.OpenedUrls);
         Host.Frame();
         Assert.Equal(0, Application.loadedLevel);
-        scene.onItemClick(Item(12));
-        Host.Frame();
-        Assert.Equal(6, Application.loadedLevel);
+        Assert.Equal(6, LevelAfter(() => scene.onItemClick(Item(12))));
 
         Restart();
         scene = Room<makeup>(5, new[] { "hairs", "eyeShade", "lips", "blushon", "maskara", "girl" }, out items, out finalBtns);
         Host.Frame();
-        scene.finalFunc(2);
-        Host.Frame();
-        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(2, LevelAfter(() => scene.finalFunc(2)));
     }
 
     [Fact]
@@ -141,15 +137,11 @@ public class MakeoverTests : SceneTest
         scene.finalFunc(4);
         Assert.Single(Host.OpenedUrls);
         scene.btnPress(6);
-        scene.onItemClick(Item(20));
-        Host.Frame();
-        Assert.Equal(6, Application.loadedLevel);
+        Assert.Equal(6, LevelAfter(() => scene.onItemClick(Item(20))));
 
         Restart();
         scene = Room<dressup>(6, parts, out items, out finalBtns);
         Host.Frame();
-        scene.finalFunc(3);
-        Host.Frame();
-        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(1, LevelAfter(() => scene.finalFunc(3)));
     }
 }

@@ -43,9 +43,7 @@ public class MenuTests : SceneTest
         Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
         Assert.Contains("restore", output.ToString());
         Assert.Equal(3, Host.OpenedUrls.Count);
-        mainMenu.storeBtn();
-        Host.Frame();
-        Assert.Equal(6, Application.loadedLevel);
+        Assert.Equal(6, LevelAfter(() => mainMenu.storeBtn()));
         mainMenu = MainMenu(out rateus, out controls);
         Host.Frame();
         mainMenu.PlayPressed();

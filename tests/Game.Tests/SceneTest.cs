@@ -73,6 +73,14 @@ public abstract class SceneTest
         Host.Frame();
     }
 
+    /// <summary>Presses a button's handler and runs a frame: the level that is loaded then.</summary>
+    protected static int LevelAfter(Action press)
+    {
+        press();
+        Host.Frame();
+        return Application.loadedLevel;
+    }
+
     /// <summary>A click (press and release) on this world point.</summary>
     protected static void Click(Vector3 world)
     {
