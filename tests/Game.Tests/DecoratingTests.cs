@@ -229,8 +229,7 @@ public class DecoratingTests : SceneTest
         Assert.Equal(new[] { "cream (2)", "fruit (1)", "face (3)" }, new[] { SpriteOf("cream"), SpriteOf("fruits"), SpriteOf("face") });
         Assert.True(Get<tk2dButton>("next").enabled);
 
-        // pattyBtn went away with the candy choice: the switch's last lines find nothing, as in the game, after the stove is lit.
-        Assert.Throws<NullReferenceException>(() => scene.OvenSwitch());
+        scene.OvenSwitch();
         Assert.True(Get<ParticleSystem>("Flame").isPlaying && !Get<tk2dButton>("onBtn").enabled);
         Host.Run(20f);
         Assert.Equal("cooked (3)", SpriteOf("pattieCook"));

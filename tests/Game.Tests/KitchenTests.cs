@@ -276,18 +276,15 @@ public class KitchenTests : SceneTest
         Host.Frame();
         Assert.NotNull(items[0].GetComponent<Drag>());
 
-        Host.MoveMouseTo(items[0].transform.position);
-        Host.Press();
-        Host.Frame();
-        Host.MoveMouseTo(new Vector3(3, 2, 0));
-        Host.Frame();
+        DragOnto(items[0], GameObject.Find("rect"));
         Assert.Equal(-17.72771f, items[0].transform.localPosition.x, 3);
-        Host.Release();
-        Host.Frame();
         scene.mixerDone();
         Host.Run(1.1f);
         Assert.False(items[0].activeSelf);
         Assert.Equal(new Vector3(2.76f, 5f, 0), items[1].GetComponent<BoxCollider>().size);
+        Assert.NotEqual(1f, items[1].transform.localScale.x);
+        DragOnto(items[1], GameObject.Find("rect"));
+        Assert.Equal(new Vector3(-17.72771f, 1.821352f, 0), items[1].transform.localPosition);
         Assert.NotNull(GameObject.Find("eyesClose").GetComponent<blink>());
 
         scene.startStove();

@@ -64,6 +64,7 @@ public class StoveItems : MonoBehaviour
                     Debug.Log("count condition" + count);
                     isCollide = true;
                     items[count].transform.localPosition = new Vector3(-17.72771f, 1.821352f, 0);
+                    removeDrag(items[count]);
                 }
             }
         }

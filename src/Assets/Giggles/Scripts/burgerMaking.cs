@@ -511,9 +511,11 @@ public class burgerMaking : MonoBehaviour
 			iTween.Stop(GameObject.Find ("onBtn"));
 			((tk2dButton)GameObject.Find ("onBtn").GetComponent<tk2dButton>()).enabled = false;
 			GameObject.Find("Flame").GetComponent<ParticleSystem>().Play();
-			((tk2dButton)GameObject.Find ("pattyBtn").GetComponent<tk2dButton>()).enabled = false;
-			iTween.ScaleTo(GameObject.Find ("pattyBtn"),iTween.Hash ("x",0.0f, "y", 0.0f , "z", 0.0f,
-			                                                           "easeType", iTween.EaseType.linear, "time", 2.0f));
+			if (GameObject.Find ("pattyBtn") != null) {
+				((tk2dButton)GameObject.Find ("pattyBtn").GetComponent<tk2dButton>()).enabled = false;
+				iTween.ScaleTo(GameObject.Find ("pattyBtn"),iTween.Hash ("x",0.0f, "y", 0.0f , "z", 0.0f,
+				                                                           "easeType", iTween.EaseType.linear, "time", 2.0f));
+			}
 		}
 	
 	}
