@@ -512,9 +512,9 @@ public class burgerMaking : MonoBehaviour
 			((tk2dButton)GameObject.Find ("onBtn").GetComponent<tk2dButton>()).enabled = false;
 			GameObject.Find("Flame").GetComponent<ParticleSystem>().Play();
 			if (GameObject.Find ("pattyBtn") != null) {
-				((tk2dButton)GameObject.Find ("pattyBtn").GetComponent<tk2dButton>()).enabled = false;
-				iTween.ScaleTo(GameObject.Find ("pattyBtn"),iTween.Hash ("x",0.0f, "y", 0.0f , "z", 0.0f,
-				                                                           "easeType", iTween.EaseType.linear, "time", 2.0f));
+			((tk2dButton)GameObject.Find ("pattyBtn").GetComponent<tk2dButton>()).enabled = false;
+			iTween.ScaleTo(GameObject.Find ("pattyBtn"),iTween.Hash ("x",0.0f, "y", 0.0f , "z", 0.0f,
+			                                                           "easeType", iTween.EaseType.linear, "time", 2.0f));
 			}
 		}
 	
