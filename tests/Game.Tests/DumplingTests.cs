@@ -130,7 +130,16 @@ public class DumplingTests : SceneTest
         scene.hands = Make("hands");
         Host.Frame();
 
-        for (int wrap = 1; wrap <= 3; wrap++)
+        // The first filled spoon is held on the plate for a second: it wraps once, and the next filling is kept.
+        DragOnto(spoon, GameObject.Find("rectBowl"));
+        Host.MoveMouseTo(spoon.transform.position);
+        Host.Press();
+        Host.Frame();
+        Host.MoveMouseTo(GameObject.Find("Plate").transform.position);
+        Host.Run(1f);
+        Host.Release();
+        Host.Run(6.1f);
+        for (int wrap = 2; wrap <= 3; wrap++)
         {
             DragOnto(spoon, GameObject.Find("rectBowl"));
             Assert.Equal("inbowl", spoon.GetComponent<tk2dSprite>().CurrentSprite.name);

@@ -57,7 +57,7 @@ public class makingScripThree : MonoBehaviour {
 						}
 				}
 
-				if (isSpoonFilled) {
+				if (isSpoonFilled && GameObject.Find ("Spoon").GetComponent<MeshRenderer> ().enabled) {
 						if (GameObject.Find ("Spoon").GetComponent<BoxCollider> ().bounds.Intersects (GameObject.Find ("Plate").GetComponent<BoxCollider> ().bounds)) {
 								isSpoonFilled = true;
 								GameObject.Find ("Spoon").GetComponent<tk2dSprite> ().SetSprite ("ontable");
