@@ -64,8 +64,10 @@ public class lemonCutting : MonoBehaviour {
 	}
 	public void backBtn(){
 		
-		if(navCount == 1)
+		if(navCount == 1){
+		navCount--;
 		iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",12.8f,"time",2.0f,"islocal",true,"easeType",iTween.EaseType.spring,"onComplete","","oncompletetarget",transform.gameObject));
+		}
 			else
                 Application.LoadLevel(3);
                 

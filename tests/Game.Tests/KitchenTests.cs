@@ -131,6 +131,12 @@ public class KitchenTests : SceneTest
         Assert.Equal(19.23f, GameObject.Find("tk2dCamera").transform.localPosition.x, 2);
         Assert.True(stand.GetComponent<JuiceScene>().enabled);
         Assert.Equal("dialogue_17", SpriteOf("text"));
+        scene.backBtn();
+        Host.Run(2.5f);
+        Assert.Equal(12.8f, GameObject.Find("tk2dCamera").transform.localPosition.x, 2);
+        scene.nextBtn();
+        Host.Run(2.5f);
+        Assert.Equal(19.23f, GameObject.Find("tk2dCamera").transform.localPosition.x, 2);
         Assert.Equal(5, LevelAfter(() => scene.nextBtn()));
     }
 
