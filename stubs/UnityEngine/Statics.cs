@@ -24,8 +24,10 @@ namespace UnityEngine
             World.openedUrls.Add(url);
         }
 
+        // As on the game's phones: a relative name is written under the persistent data path.
         public static void CaptureScreenshot(string filename)
         {
+            filename = Path.Combine(persistentDataPath, filename);
             string folder = Path.GetDirectoryName(Path.GetFullPath(filename));
             Directory.CreateDirectory(folder);
             File.WriteAllBytes(filename, new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false).EncodeToPNG());

@@ -35,6 +35,19 @@ public class DecoratingTests : SceneTest
         return n;
     }
 
+    // Two screenshots in a row: each is kept in the phone's data folder, and the indicator stops once it is written.
+    static void TwoScreenshots(Action screenshot)
+    {
+        for (int n = 1; n <= 2; n++) File.Delete(Path.Combine(Application.persistentDataPath, "ScreenShot" + n + ".png"));
+        for (int n = 1; n <= 2; n++)
+        {
+            screenshot();
+            Host.Frame();
+            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "ScreenShot" + n + ".png")));
+            Assert.False(Host.ActivityIndicatorRunning);
+        }
+    }
+
     static Scene4 Serving()
     {
         Table();
@@ -65,7 +78,7 @@ public class DecoratingTests : SceneTest
     public void J21_ServingChoosesEatsTakesScreenshotsAndUnlocks()
     {
         Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
-        foreach (string file in new[] { "ScreenShot1.png", "ScreenShot2.png", Path.Combine(Application.dataPath, "screen2.png") }) File.Delete(file);
+        File.Delete(Path.Combine(Application.dataPath, "screen2.png"));
         Scene4 scene = Serving();
         Host.Run(2f);
         scene.btnSelectionnnnn(1);
@@ -87,14 +100,11 @@ public class DecoratingTests : SceneTest
         Assert.True(Get<AudioSource>("eatSound").isPlaying);
         Assert.True(Get<ParticleSystem>("lickParticle").isPlaying);
 
-        scene.screenshot();
-        Assert.True(File.Exists("ScreenShot1.png"));
-        Host.Frame();
-        Assert.False(Host.ActivityIndicatorRunning);
-        scene.screenshot();
-        Assert.True(File.Exists("ScreenShot2.png"));
+        TwoScreenshots(scene.screenshot);
         scene.capimage();
         Assert.Equal(new[] { Screen.width, Screen.height }, PngSize(File.ReadAllBytes(Path.Combine(Application.dataPath, "screen2.png"))));
+        Assert.True(scene.fbbtn.activeSelf && scene.screenshotBtn.activeSelf && scene.finalSceneEatBtn.activeSelf && scene.replaybtn.activeSelf);
+        Assert.False(Host.ActivityIndicatorRunning);
 
         for (int lick = 0; lick < 11 && Get<tk2dButton>("dummyRect").enabled; lick++) scene.licking();
         Assert.False(Get<tk2dButton>("dummyRect").enabled);
@@ -153,6 +163,7 @@ public class DecoratingTests : SceneTest
         Host.Run(1f);
         Assert.Equal(9.49f, scene.dialgues[3].transform.localPosition.y, 2);
         Assert.Equal(0, CountClones());
+        TwoScreenshots(scene.screenshot);
 
         scene.eatBtn();
         Click(donut.transform.position);
@@ -243,6 +254,7 @@ public class DecoratingTests : SceneTest
         Click(new Vector3(2, -1, 0));
         Assert.Equal(1, CountClones());
         Assert.True(Get<AudioSource>("eatSOund").isPlaying);
+        TwoScreenshots(scene.screenshot);
         Assert.Equal(6, LevelAfter(() => scene.nextBtnFinal()));
     }
 
@@ -312,6 +324,7 @@ public class DecoratingTests : SceneTest
         scene.eatBtn();
         Click(donut.transform.position);
         Assert.Equal(1, CountClones());
+        TwoScreenshots(scene.screenshot);
         Assert.Equal(2, LevelAfter(() => scene.nextBtn()));
     }
 }

@@ -79,6 +79,10 @@ public class pattieMaking : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
+		if (isCaptureStarted && File.Exists (Application.persistentDataPath + "/" + imageStr)) {
+			Handheld.StopActivityIndicator ();
+			isCaptureStarted = false;
+		}
 		
 		if((Input.touchCount>0 && Input.GetTouch(0).phase== TouchPhase.Began)||Input.GetMouseButtonDown(0))
 		{

@@ -427,7 +427,7 @@ public class Scene4 : MonoBehaviour
 			Debug.Log ("inside pic");
 	        picCount++;
 	        string soc = "ScreenShot" + picCount +".png";
-	        imageStr = soc;
+	        imageStr = Application.persistentDataPath + "/" + soc;
 	        Application.CaptureScreenshot(soc);
 	      	if(File.Exists(soc)==false)  
 			{
@@ -450,13 +450,13 @@ public class Scene4 : MonoBehaviour
         string path = string.Format("{0:000000}", frameCount);
         Application.CaptureScreenshot("../" + folder + "/" + path + ".png");
         frameCount++;
-        SaveScreenshot(Application.dataPath + "/screen2.png");
         fbbtn.SetActive(false);
         screenshotBtn.SetActive(false);
         finalSceneEatBtn.SetActive(false);
         replaybtn.SetActive(false);
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedLarge);
         Handheld.StartActivityIndicator();
+        SaveScreenshot(Application.dataPath + "/screen2.png");
 
     }
 

@@ -34,6 +34,10 @@ public class Freezing : MonoBehaviour {
 	}
 
 	void Update(){
+		if (isCaptureStarted && System.IO.File.Exists (Application.persistentDataPath + "/ScreenShot" + picCount + ".png")) {
+			Handheld.StopActivityIndicator ();
+			isCaptureStarted = false;
+		}
 		if (Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Began || Input.GetMouseButtonDown (0)) {
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
