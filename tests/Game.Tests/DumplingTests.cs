@@ -137,8 +137,10 @@ public class DumplingTests : SceneTest
         Host.Frame();
         Host.MoveMouseTo(GameObject.Find("Plate").transform.position);
         Host.Run(1f);
+        Assert.True(Get<MeshRenderer>("Plate (2)").enabled);
         Host.Release();
         Host.Run(6.1f);
+        Assert.Equal("wrapper", SpriteOf("Plate (1)"));
         for (int wrap = 2; wrap <= 3; wrap++)
         {
             DragOnto(spoon, GameObject.Find("rectBowl"));
