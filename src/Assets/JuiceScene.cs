@@ -59,7 +59,7 @@ public class JuiceScene : MonoBehaviour
 				"onComplete",
 				string.Empty,
 				"oncompletetarget",
-				((Component)base.transform).gameObject
+				base.transform.gameObject
 			}));
 			if (!PlayerPrefsX.GetBool("UNLOCK_REMOVEADS"))
 			{

@@ -88,9 +88,9 @@ public class pattieMaking : MonoBehaviour {
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if ((Physics.Raycast(ray, out hit)) && Input.GetMouseButtonDown(0))
+			if (Physics.Raycast(ray, out hit) && Input.GetMouseButtonDown(0))
 			{
-				if ((hit.transform.name).Contains("donutMaterial"))
+				if (hit.transform.name.Contains("donutMaterial"))
 				{
 					if(dialgueCategory == "candies (" || dialgueCategory=="topping (")
 					{
@@ -460,7 +460,7 @@ public class pattieMaking : MonoBehaviour {
 			Debug.Log ("inside pic");
 			picCount++;
 
-			imageStr = "ScreenShot" + (picCount) + ".png";
+			imageStr = "ScreenShot" + picCount + ".png";
 			Application.CaptureScreenshot (imageStr);
 			if (!File.Exists (imageStr)) {
 				Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.InversedSmall);

@@ -44,7 +44,7 @@ public class biryani_sc1 : MonoBehaviour
 	{
 		obj.GetComponent<MeshRenderer>().enabled = true;
 		obj.GetComponent<tk2dSpriteAnimator>().Play();
-		obj.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = new Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(this.onAnimationCompleted);
+		obj.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = this.onAnimationCompleted;
 	}
 
 	private IEnumerator enableKnife()

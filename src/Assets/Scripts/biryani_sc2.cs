@@ -20,8 +20,8 @@ public class biryani_sc2 : MonoBehaviour {
 	void Start () {
 		isCollide = true;
         thisAudio = GetComponent<AudioSource>();
-        (GameObject.Find("next").GetComponent<tk2dButton>()).enabled = false;
-        (GameObject.Find("next").GetComponent<MeshRenderer>()).enabled = false;
+        GameObject.Find("next").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("next").GetComponent<MeshRenderer>().enabled = false;
 
         GameManager.Instance.isComeFromGameplay = true;
         enableAll();
@@ -89,17 +89,17 @@ public class biryani_sc2 : MonoBehaviour {
 
 	IEnumerator enableCooking(){
 		yield return new WaitForSeconds(0.7f);
-        (GameObject.Find("BOWLITEMS").GetComponent<rotateSomething>()).enabled = true;
+        GameObject.Find("BOWLITEMS").GetComponent<rotateSomething>().enabled = true;
 
         yield return new WaitForSeconds(1.7f);
 		yield return new WaitForSeconds(7.0f);
-        (GameObject.Find("bowlitem0").GetComponent<SpriteRenderer>()).enabled = false;
-        (GameObject.Find("bowlitem1").GetComponent<SpriteRenderer> ()).sprite = Resources.Load<Sprite>("boiledrice_03");
+        GameObject.Find("bowlitem0").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("bowlitem1").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite>("boiledrice_03");
         yield return new WaitForSeconds (8.0f);
-        (GameObject.Find("BOWLITEMS").GetComponent<rotateSomething>()).enabled = false;
+        GameObject.Find("BOWLITEMS").GetComponent<rotateSomething>().enabled = false;
 		StartCoroutine(emitSpark());
-        (GameObject.Find("next").GetComponent<tk2dButton>()).enabled = true;
-        (GameObject.Find("next").GetComponent<MeshRenderer>()).enabled = true;
+        GameObject.Find("next").GetComponent<tk2dButton>().enabled = true;
+        GameObject.Find("next").GetComponent<MeshRenderer>().enabled = true;
     }
 	public void enableNextTool(){
 		StartCoroutine(updateNextTool(0.0f));
@@ -129,7 +129,7 @@ public class biryani_sc2 : MonoBehaviour {
                 StartCoroutine(enableCooking());
             }
 		}
-		(GameObject.Find("saltParticle").GetComponent<ParticleSystemRenderer>()).sortingOrder = -20;
+		GameObject.Find("saltParticle").GetComponent<ParticleSystemRenderer>().sortingOrder = -20;
 	}
 	
 	void addDrag(GameObject obj){
@@ -149,8 +149,8 @@ public class biryani_sc2 : MonoBehaviour {
      IEnumerator bowlMaterials(GameObject obj, float delay)
     {
         yield return new WaitForSeconds(delay);
-        (obj.GetComponent<SpriteRenderer>()).enabled = true;
-        (obj.GetComponent<SpriteRenderer>()).sortingOrder = count + 10;
+        obj.GetComponent<SpriteRenderer>().enabled = true;
+        obj.GetComponent<SpriteRenderer>().sortingOrder = count + 10;
     }
 
 
@@ -166,10 +166,10 @@ public class biryani_sc2 : MonoBehaviour {
 
     public IEnumerator emitSpark(){
         GameObject.Find("SPARKLE (2)").GetComponent<AudioSource>().Play();
-        (GameObject.Find("Fireworks").GetComponent<EllipsoidParticleEmitter>()).emit = true;
-        (GameObject.Find("Fireworks").GetComponent<ParticleRenderer>()).sortingOrder = 100;
+        GameObject.Find("Fireworks").GetComponent<EllipsoidParticleEmitter>().emit = true;
+        GameObject.Find("Fireworks").GetComponent<ParticleRenderer>().sortingOrder = 100;
         yield return new WaitForSeconds(1);
-        (GameObject.Find("Fireworks").GetComponent<EllipsoidParticleEmitter> ()).emit = false;
+        GameObject.Find("Fireworks").GetComponent<EllipsoidParticleEmitter> ().emit = false;
     }
 
     void ItemStr(int no)
@@ -217,9 +217,9 @@ public class biryani_sc2 : MonoBehaviour {
     }
     public void OnbuttonStove(int i)
     {
-        (GameObject.Find("ON btn").GetComponent<tk2dButton>()).enabled = false;
-        (GameObject.Find("ON").GetComponent<SpriteRenderer>()).enabled = false;
-        (GameObject.Find("Off").GetComponent<SpriteRenderer>()).enabled = true;
+        GameObject.Find("ON btn").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("ON").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("Off").GetComponent<SpriteRenderer>().enabled = true;
         GameObject.Find("Smoke Bulk").GetComponent<ParticleSystem>().Play();
         iTween.MoveTo(GameObject.Find("Oilbottle"), iTween.Hash("x", 1.71f,
          "easeType", "linear", "time", 2.2f, "delay", 3.4f, "islocal", true, "onComplete", "startPouringOil",
@@ -229,8 +229,8 @@ public class biryani_sc2 : MonoBehaviour {
 
     IEnumerator startPouringOil(){
         yield return new WaitForSeconds(1.0f);
-         (GameObject.Find("Oilbottle").GetComponent<SpriteRenderer>()).enabled = true;
-        (GameObject.Find("Oilbottle").transform.GetChild(0).GetComponent<ParticleSystem>()).Play();
+         GameObject.Find("Oilbottle").GetComponent<SpriteRenderer>().enabled = true;
+        GameObject.Find("Oilbottle").transform.GetChild(0).GetComponent<ParticleSystem>().Play();
 
         iTween.ScaleTo(GameObject.Find("oilinpan"), iTween.Hash("x", 1.0f, "y", 1.0f,
           "easeType", "linear", "time", 4.2f, "delay", 1f, "onComplete", "finishedPouring",
@@ -238,8 +238,8 @@ public class biryani_sc2 : MonoBehaviour {
     }
 
     void finishedPouring(){
-        (GameObject.Find("Oilbottle").GetComponent<SpriteRenderer>()).enabled = false;
-        (GameObject.Find("Oilbottle").transform.GetChild(0).GetComponent<ParticleSystem>()).Stop();
+        GameObject.Find("Oilbottle").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("Oilbottle").transform.GetChild(0).GetComponent<ParticleSystem>().Stop();
         iTween.MoveTo(GameObject.Find("MakingItems"), iTween.Hash("x", 6.13f,
         "easeType", "linear", "time", 1.2f, "delay", 1f, "islocal", true, "onComplete", "enableAll",
          "oncompletetarget", transform.gameObject));
@@ -256,12 +256,12 @@ public class biryani_sc2 : MonoBehaviour {
     }
 
     public void disablePointer(){
-        (GameObject.Find("Pointer").GetComponent<MeshRenderer>()).enabled = false;
+        GameObject.Find("Pointer").GetComponent<MeshRenderer>().enabled = false;
     }
 
     public void CallPointer(float startx, float starty, float endX, float endy)
     {
-        (GameObject.Find("Pointer").GetComponent<MeshRenderer>()).enabled = true;
+        GameObject.Find("Pointer").GetComponent<MeshRenderer>().enabled = true;
         GameObject.Find("Pointer").transform.localPosition = new Vector3(startx, starty, 10.0f);
         iTween.MoveTo(GameObject.Find("Pointer"), iTween.Hash("x", endX, "y", endy,
               "easeType", "linear", "time", 1.2f, "delay", 0.4f, "loopType", iTween.LoopType.loop, "onComplete", "",
@@ -306,7 +306,7 @@ public class biryani_sc2 : MonoBehaviour {
    
     void SceneFunc()
     {
-        (GameObject.Find("item7").GetComponent<MeshRenderer>()).enabled = true;
+        GameObject.Find("item7").GetComponent<MeshRenderer>().enabled = true;
         GameManager.Instance.isSceneThree = true;
 
         if (GameManager.Instance.SelectedScene == 22)
@@ -320,7 +320,7 @@ public class biryani_sc2 : MonoBehaviour {
         if (GameManager.Instance.SelectedScene == 11) {
             // here we are working when trying to click the cooking icon from top menu. all other should dim out that icon
             sceneSwitcher(3.3f);
-            (GameObject.Find("item7").GetComponent<MeshRenderer>()).enabled = false;
+            GameObject.Find("item7").GetComponent<MeshRenderer>().enabled = false;
         }
 
         if (GameManager.Instance.SelectedScene == 12){

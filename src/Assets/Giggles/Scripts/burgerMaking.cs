@@ -61,7 +61,7 @@ public class burgerMaking : MonoBehaviour
 			isCaptureStarted = false;
 		}
 		
-		if (((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetMouseButtonDown(0))) {
+		if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetMouseButtonDown(0)) {
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit = new RaycastHit ();
 				if (Physics.Raycast (ray, out hit)) {
@@ -108,8 +108,8 @@ public class burgerMaking : MonoBehaviour
 	
 
 	public void btnSelection(int i){
-		((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = false;
-		((tk2dButton)GameObject.Find ("prev").GetComponent<tk2dButton>()).enabled = false;
+		GameObject.Find ("next").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find ("prev").GetComponent<tk2dButton>().enabled = false;
 		thisAudio.Play ();
 		isDialogueDisable = false;
 
@@ -147,8 +147,8 @@ public class burgerMaking : MonoBehaviour
 		else if (i == 6) {
 			dialgueCategory = "_032";
 		}
-		((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = false;
-		((tk2dButton)GameObject.Find ("prev").GetComponent<tk2dButton>()).enabled = false;
+		GameObject.Find ("next").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find ("prev").GetComponent<tk2dButton>().enabled = false;
 		showItems();
 	}
 
@@ -173,7 +173,7 @@ public class burgerMaking : MonoBehaviour
 
 			emitSpark();
 			GameObject.Find("SPARKLE (2)").GetComponent<AudioSource>().Play();
-			((tk2dButton)GameObject.Find("prev").GetComponent<tk2dButton>()).enabled = true;
+			GameObject.Find("prev").GetComponent<tk2dButton>().enabled = true;
 			endDialogue();
 			iTween.MoveTo(GameObject.Find ("next"),iTween.Hash("y",-4.08f,"islocal",true,"easeType",iTween.EaseType.easeInOutBounce,"time",0.1f));
 			
@@ -261,7 +261,7 @@ public class burgerMaking : MonoBehaviour
 				GameObject.Find("face").GetComponent<MeshRenderer>().enabled = true;
 				GameObject.Find("face").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
 				isDone = true;
-				((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = true;
+				GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 				GameObject.Find ("next").GetComponent<MeshRenderer>().enabled = true;
 			}
 			
@@ -275,7 +275,7 @@ public class burgerMaking : MonoBehaviour
 				GO.transform.localPosition = new Vector3(0.0f , GO.transform.position.y + burgerHeight, 10.0f);
 				GO.GetComponent<tk2dSprite>().SortingOrder = 9;
 				getPosobj = GO;
-				((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = true;
+				GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 				GameObject.Find ("next").GetComponent<MeshRenderer>().enabled = true;
 				
 			}
@@ -283,7 +283,7 @@ public class burgerMaking : MonoBehaviour
 			{
 				GameObject.Find ("sideOrders").GetComponent<tk2dSprite> ().SetSprite (temp + dialgueCategory );
 				GameObject.Find("sideOrders").GetComponent<MeshRenderer>().enabled = true;
-				((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = true;
+				GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 				GameObject.Find ("next").GetComponent<MeshRenderer>().enabled = true;
 				GameObject.Find ("sideOrders").transform.localScale = new Vector3(1.5f,1.5f,1.5f);
 				iTween.ScaleTo(GameObject.Find ("sideOrders"),iTween.Hash ("x",1.0f,"y",1.0f,"z",1.0f,"easeType",iTween.EaseType.linear,"time",1.0f));
@@ -292,7 +292,7 @@ public class burgerMaking : MonoBehaviour
 			
 			
 			if(isDone){
-				((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = true;
+				GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 				GameObject.Find ("next").GetComponent<MeshRenderer>().enabled = true;
 			}
 			
@@ -308,8 +308,8 @@ public class burgerMaking : MonoBehaviour
 	}
 	public void crossBtn(){
 		thisAudio.Play();
-		((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = true;
-		((tk2dButton)GameObject.Find ("prev").GetComponent<tk2dButton>()).enabled = true;
+		GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find ("prev").GetComponent<tk2dButton>().enabled = true;
 		endDialogue();
 
 		iTween.MoveTo(GameObject.Find ("next"),iTween.Hash("y",-4.17f,"islocal",true,"easeType",iTween.EaseType.easeInOutBounce,"time",0.1f));
@@ -320,8 +320,8 @@ public class burgerMaking : MonoBehaviour
 		isDialogueDisable = true;
 		StopAllCoroutines();
 		if(isPattiePlaced){
-			((scaleFast)GameObject.Find ("onBtn").GetComponent<scaleFast>()).enabled = true;
-			((tk2dButton)GameObject.Find ("onBtn").GetComponent<tk2dButton>()).enabled = true;
+			GameObject.Find ("onBtn").GetComponent<scaleFast>().enabled = true;
+			GameObject.Find ("onBtn").GetComponent<tk2dButton>().enabled = true;
 		}
 		
 	}
@@ -342,7 +342,7 @@ public class burgerMaking : MonoBehaviour
 		
 		for(int i=0;i<dialgues.Length;i++)
 		{
-			if((dialgues[i] != null))
+			if(dialgues[i] != null)
 			{
 				for(int j=0;j<dialgues[i].transform.childCount;j++)
 				{
@@ -377,7 +377,7 @@ public class burgerMaking : MonoBehaviour
 	
 	
 	void bakingScene(){
-		((tk2dButton)GameObject.Find("prev").GetComponent<tk2dButton>()).enabled = false;
+		GameObject.Find("prev").GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(GameObject.Find("pan"),iTween.Hash("y",-1.43f,"islocal",true,"easeType",iTween.EaseType.linear,"time",1.0f,"onComplete","reversePanEfect","oncompletetarget",this.gameObject));
 	}
  void reversePanEfect(){
@@ -413,7 +413,7 @@ public class burgerMaking : MonoBehaviour
 			if(countBaking == 1)
 			{
 				GameObject.Find("stovesound").GetComponent<AudioSource>().Stop();
-				((tk2dButton)GameObject.Find("prev").GetComponent<tk2dButton>()).enabled = true;
+				GameObject.Find("prev").GetComponent<tk2dButton>().enabled = true;
 				iTween.MoveTo(GameObject.Find("pan"),iTween.Hash("y", - 3.19f,"islocal",true,"easeType",iTween.EaseType.linear,"time",1.0f,"onComplete","reversePanEfect","oncompletetarget", this.transform.gameObject));
 				if(sauceTypes == "heart")
 				{
@@ -513,10 +513,10 @@ public class burgerMaking : MonoBehaviour
 			isOvenSwitchEnable = true;
 			StartCoroutine(doughSteam(GameObject.Find("pattieCook"),0.7f));
 			iTween.Stop(GameObject.Find ("onBtn"));
-			((tk2dButton)GameObject.Find ("onBtn").GetComponent<tk2dButton>()).enabled = false;
+			GameObject.Find ("onBtn").GetComponent<tk2dButton>().enabled = false;
 			GameObject.Find("Flame").GetComponent<ParticleSystem>().Play();
 			if (GameObject.Find ("pattyBtn") != null) {
-			((tk2dButton)GameObject.Find ("pattyBtn").GetComponent<tk2dButton>()).enabled = false;
+			GameObject.Find ("pattyBtn").GetComponent<tk2dButton>().enabled = false;
 			iTween.ScaleTo(GameObject.Find ("pattyBtn"),iTween.Hash ("x",0.0f, "y", 0.0f , "z", 0.0f,
 			                                                           "easeType", iTween.EaseType.linear, "time", 2.0f));
 			}
@@ -546,8 +546,8 @@ public class burgerMaking : MonoBehaviour
 			StartCoroutine(doughSteam(GameObject.Find("pattieCook"),0.7f));
 		}
 		else{
-			((scaleFast)GameObject.Find ("offbtn").GetComponent<scaleFast>()).enabled = true;
-			((tk2dButton)GameObject.Find ("offbtn").GetComponent<tk2dButton>()).enabled = true;
+			GameObject.Find ("offbtn").GetComponent<scaleFast>().enabled = true;
+			GameObject.Find ("offbtn").GetComponent<tk2dButton>().enabled = true;
 		}
 	}
 
@@ -565,7 +565,7 @@ public class burgerMaking : MonoBehaviour
 
 	void emitSpark(){
 		int l = Random.Range (0, 3);
-		((ParticleSystem)GameObject.Find("Sparks").gameObject.transform.GetChild(l).GetComponent<ParticleSystem>()).Play();
+		GameObject.Find("Sparks").gameObject.transform.GetChild(l).GetComponent<ParticleSystem>().Play();
 	}
 
 	IEnumerator particleSys(){
@@ -577,8 +577,8 @@ public class burgerMaking : MonoBehaviour
 
 	public void pressOff(){
 		emitSpark ();
-		((tk2dButton)GameObject.Find ("offbtn").GetComponent<tk2dButton>()).enabled = false;
-		((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = true;
+		GameObject.Find ("offbtn").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find ("next").GetComponent<MeshRenderer>().enabled = true;
 		iTween.Stop (GameObject.Find ("offbtn"));
 
@@ -591,16 +591,16 @@ public class burgerMaking : MonoBehaviour
 		
 		iTween.MoveTo (GameObject.Find ("buntop"), iTween.Hash ("y", getPosobj.transform.position.y + 3.3f, "islocal",
 		                                                              true, "easeType", iTween.EaseType.easeInOutBounce, "time", 1.0f));
-		((tk2dButton)GameObject.Find ("pattyBtn").GetComponent<tk2dButton>()).enabled = false;
-		((tk2dButton)GameObject.Find ("pattyBtn (2)").GetComponent<tk2dButton>()).enabled = false;
-		((tk2dButton)GameObject.Find ("pattyBtn (3)").GetComponent<tk2dButton>()).enabled = false;
+		GameObject.Find ("pattyBtn").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find ("pattyBtn (2)").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find ("pattyBtn (3)").GetComponent<tk2dButton>().enabled = false;
 		
 		iTween.MoveTo (GameObject.Find("btns"), iTween.Hash ("y", 11.12f, "islocal", true,
 		                                                            "easeType", iTween.EaseType.easeInOutBounce, "time", 1.0f));
 		
-		((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = true;
+		GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find ("next").GetComponent<MeshRenderer>().enabled = true;
-		((tk2dButton)GameObject.Find ("prev (1)").GetComponent<tk2dButton>()).enabled = true;
+		GameObject.Find ("prev (1)").GetComponent<tk2dButton>().enabled = true;
 		
 	}
 
@@ -637,7 +637,7 @@ public class burgerMaking : MonoBehaviour
 		}else if(countTemp == 3){
 			StartCoroutine(PanMovement(new Vector3(0.7441216f,-1.830165f,0.0f),1));
 			iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",2.680884f,"time",3.0f, "islocal",true,"easeType",iTween.EaseType.easeInOutBounce,"onComplete",string.Empty,"oncompletetarget",this.gameObject));
-			((tk2dButton)GameObject.Find ("next").GetComponent<tk2dButton>()).enabled = true;
+			GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 		}
 	}
 

@@ -208,7 +208,7 @@ public class Freezing : MonoBehaviour {
 	private void changeShapes()
 	{
 		for (int j = 1; j <= 6; j++) {
-			(GameObject.Find ("sauceDialgue").transform.GetChild (j)).gameObject.GetComponent<tk2dSprite> ().SetSprite (sauceTypes + "sauce (" + j + ")");
+			GameObject.Find ("sauceDialgue").transform.GetChild (j).gameObject.GetComponent<tk2dSprite> ().SetSprite (sauceTypes + "sauce (" + j + ")");
 		}
 	}
 
@@ -249,12 +249,12 @@ public class Freezing : MonoBehaviour {
 		for (int j=0; j<dialgues.Length; j++) {
 			if (dialgues [j] != null) {
 				for (int k=0; k<dialgues[j].transform.childCount;k++) {
-					float x = ((dialgues [j].transform.GetChild (k)).gameObject.transform.localScale.x);
-					float y = ((dialgues [j].transform.GetChild (k)).gameObject.transform.localScale.y);
+					float x = dialgues [j].transform.GetChild (k).gameObject.transform.localScale.x;
+					float y = dialgues [j].transform.GetChild (k).gameObject.transform.localScale.y;
 					if (k != 0) {
-						iTween.ScaleTo (((dialgues [j].transform.GetChild (k)).gameObject), iTween.Hash ("x", x + .1f, "y", y + .1f, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
+						iTween.ScaleTo (dialgues [j].transform.GetChild (k).gameObject, iTween.Hash ("x", x + .1f, "y", y + .1f, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
 						yield return new WaitForSeconds (0.2f);
-						iTween.ScaleTo (((dialgues [j].transform.GetChild (k)).gameObject), iTween.Hash ("x", x, "y", y, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
+						iTween.ScaleTo (dialgues [j].transform.GetChild (k).gameObject, iTween.Hash ("x", x, "y", y, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
 						yield return new WaitForSeconds (0.2f);
 					}
 				}
@@ -442,7 +442,7 @@ public class Freezing : MonoBehaviour {
 	void emitSpark()
 	{
 		int i = Random.Range (0, 3);
-		(GameObject.Find ("Sparks").gameObject.transform.GetChild(i)).GetComponent<ParticleSystem> ().Play ();
+		GameObject.Find ("Sparks").gameObject.transform.GetChild(i).GetComponent<ParticleSystem> ().Play ();
 	}
 
 	IEnumerator particleSys()
