@@ -20,7 +20,6 @@ public class JuiceScene : MonoBehaviour
 		GameObject.Find("drops").GetComponent<MeshRenderer>().enabled = true;
 		GameObject.Find("character grinder_loop").GetComponent<AudioSource>().Play();
 		this.movementLemon();
-		yield break;
 	}
 
 	private IEnumerator resetAll()
@@ -46,48 +45,17 @@ public class JuiceScene : MonoBehaviour
 			GameObject.Find("blacksheet").transform.localPosition = new Vector3(6.35f, 0f, 0f);
 			GameObject.Find("Character").transform.localPosition = new Vector3(6.36f, 9.17f, 0f);
 			base.StartCoroutine(GameManager.Instance.showDialgue(3.05f));
-			iTween.MoveTo(GameObject.Find("next1"), iTween.Hash(new object[]
-			{
-				"x",
-				2.538248f,
-				"time",
-				2f,
-				"islocal",
-				true,
-				"easeType",
-				iTween.EaseType.spring,
-				"onComplete",
-				string.Empty,
-				"oncompletetarget",
-				base.transform.gameObject
-			}));
+			iTween.MoveTo(GameObject.Find("next1"), iTween.Hash("x", 2.538248f, "time", 2f, "islocal", true, "easeType", iTween.EaseType.spring, "onComplete", string.Empty, "oncompletetarget", base.transform.gameObject));
 			if (!PlayerPrefsX.GetBool("UNLOCK_REMOVEADS"))
 			{
 				adsManager.Instance.showAdmobIntertitial();
 			}
 		}
-		yield break;
 	}
 
 	private void movementLemon()
 	{
-		iTween.MoveTo(GameObject.Find("lemon"), iTween.Hash(new object[]
-		{
-			"y",
-			0.8742106f,
-			"time",
-			1f,
-			"islocal",
-			true,
-			"delay",
-			0.3f,
-			"easeType",
-			iTween.EaseType.easeInOutBounce,
-			"onComplete",
-			"juiceFilling",
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
+		iTween.MoveTo(GameObject.Find("lemon"), iTween.Hash("y", 0.8742106f, "time", 1f, "islocal", true, "delay", 0.3f, "easeType", iTween.EaseType.easeInOutBounce, "onComplete", "juiceFilling", "oncompletetarget", base.transform.gameObject));
 	}
 
 	private void juiceFilling()
@@ -96,19 +64,7 @@ public class JuiceScene : MonoBehaviour
 		GameObject.Find("lemon").GetComponent<tk2dSpriteAnimator>().Play();
 		GameObject.Find("drops").GetComponent<MeshRenderer>().enabled = true;
 		GameObject.Find("juiceDrops").GetComponent<ParticleSystem>().Play();
-		iTween.ScaleTo(GameObject.Find("lemonJuice"), iTween.Hash(new object[]
-		{
-			"y",
-			1f,
-			"time",
-			4f,
-			"easeType",
-			"linear",
-			"onComplete",
-			"resetAll",
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
+		iTween.ScaleTo(GameObject.Find("lemonJuice"), iTween.Hash("y", 1f, "time", 4f, "easeType", "linear", "onComplete", "resetAll", "oncompletetarget", base.transform.gameObject));
 	}
 
 	public void backBtn()

@@ -6,40 +6,8 @@ public class LevelSelection : MonoBehaviour
 	{
 		GameManager.Instance.isComeFromGameplay = true;
 		GameManager.Instance.SelectedScene = 21;
-		iTween.MoveTo(GameObject.Find("1"), iTween.Hash(new object[]
-		{
-			"y",
-			0.03338832f,
-			"time",
-			1f,
-			"delay",
-			0.8f,
-			"islocal",
-			true,
-			"easeType",
-			iTween.EaseType.easeInBounce,
-			"onComplete",
-			string.Empty,
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
-		iTween.MoveTo(GameObject.Find("2"), iTween.Hash(new object[]
-		{
-			"y",
-			0.02853572f,
-			"time",
-			1f,
-			"delay",
-			0.9f,
-			"islocal",
-			true,
-			"easeType",
-			iTween.EaseType.easeInBounce,
-			"onComplete",
-			string.Empty,
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
+		iTween.MoveTo(GameObject.Find("1"), iTween.Hash("y", 0.03338832f, "time", 1f, "delay", 0.8f, "islocal", true, "easeType", iTween.EaseType.easeInBounce, "onComplete", string.Empty, "oncompletetarget", base.transform.gameObject));
+		iTween.MoveTo(GameObject.Find("2"), iTween.Hash("y", 0.02853572f, "time", 1f, "delay", 0.9f, "islocal", true, "easeType", iTween.EaseType.easeInBounce, "onComplete", string.Empty, "oncompletetarget", base.transform.gameObject));
 		GameManager.Instance.sceneNoTemp = 2;
 		adsManager.Instance.showAdmobIntertitial();
 	}

@@ -13,23 +13,7 @@ public class Pointer : MonoBehaviour
 	public void CallPointer(float startx, float starty, float endX, float endy)
 	{
 		this.point.transform.localPosition = new Vector3(startx, starty, 10f);
-		iTween.MoveTo(this.point, iTween.Hash(new object[]
-		{
-			"x",
-			endX,
-			"y",
-			endy,
-			"easeType",
-			"linear",
-			"time",
-			0.1f,
-			"loopType",
-			iTween.LoopType.pingPong,
-			"onComplete",
-			string.Empty,
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
+		iTween.MoveTo(this.point, iTween.Hash("x", endX, "y", endy, "easeType", "linear", "time", 0.1f, "loopType", iTween.LoopType.pingPong, "onComplete", string.Empty, "oncompletetarget", base.transform.gameObject));
 	}
 
 	public GameObject point;

@@ -1,7 +1,4 @@
-using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Diagnostics;
 using UnityEngine;
 
 public class biryani_sc1 : MonoBehaviour
@@ -36,7 +33,7 @@ public class biryani_sc1 : MonoBehaviour
 		this.CuttingCount = 0;
 		this.isCollide = false;
 		this.Temp++;
-		UnityEngine.Debug.Log("temp value" + this.Temp);
+		Debug.Log("temp value" + this.Temp);
 		this.ItemStr(this.Temp);
 	}
 
@@ -52,7 +49,6 @@ public class biryani_sc1 : MonoBehaviour
 		yield return new WaitForSeconds(0.4f);
 		this.isCollide = false;
 		this.ItemsToCut[this.arrItem].transform.localPosition = new Vector3(this.ItemsToCut[this.arrItem].transform.localPosition.x + 0.01f, this.ItemsToCut[this.arrItem].transform.localPosition.y, 0f);
-		yield break;
 	}
 
 	public void enableNextTool()
@@ -73,7 +69,7 @@ public class biryani_sc1 : MonoBehaviour
 		if (this.count + 1 < this.items.Length)
 		{
 			this.count++;
-			UnityEngine.Debug.Log("count" + this.count);
+			Debug.Log("count" + this.count);
 			this.addDrag(this.items[this.count]);
 			this.blinking(this.items[this.count]);
 			if (this.count != 7 && this.count != 9)
@@ -87,28 +83,15 @@ public class biryani_sc1 : MonoBehaviour
 			else
 			{
 				this.disablePointer();
-				iTween.MoveTo(this.items[this.count], iTween.Hash(new object[]
-				{
-					"x",
-					-4.93f,
-					"islocal",
-					true
-				}));
+				iTween.MoveTo(this.items[this.count], iTween.Hash("x", -4.93f, "islocal", true));
 			}
 			if (this.count == 8)
 			{
-				iTween.MoveTo(this.items[this.count], iTween.Hash(new object[]
-				{
-					"x",
-					-2.6f,
-					"islocal",
-					true
-				}));
+				iTween.MoveTo(this.items[this.count], iTween.Hash("x", -2.6f, "islocal", true));
 				this.showPointer(7);
 			}
 		}
 		GameObject.Find("saltParticle").GetComponent<ParticleSystemRenderer>().sortingOrder = -20;
-		yield break;
 	}
 
 	private void addDrag(GameObject obj)
@@ -125,19 +108,7 @@ public class biryani_sc1 : MonoBehaviour
 
 	private void blinking(GameObject obj1)
 	{
-		iTween.ScaleTo(obj1, iTween.Hash(new object[]
-		{
-			"x",
-			1.1f,
-			"y",
-			1.1f,
-			"easeType",
-			iTween.EaseType.linear,
-			"loopType",
-			iTween.LoopType.pingPong,
-			"time",
-			0.4f
-		}));
+		iTween.ScaleTo(obj1, iTween.Hash("x", 1.1f, "y", 1.1f, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.pingPong, "time", 0.4f));
 	}
 
 	private IEnumerator bowlMaterials(GameObject obj, float delay)
@@ -145,7 +116,6 @@ public class biryani_sc1 : MonoBehaviour
 		yield return new WaitForSeconds(delay);
 		obj.GetComponent<SpriteRenderer>().enabled = true;
 		obj.GetComponent<SpriteRenderer>().sortingOrder = this.count + 10;
-		yield break;
 	}
 
 	public void backBtn(int k)
@@ -167,7 +137,6 @@ public class biryani_sc1 : MonoBehaviour
 		GameObject.Find("Fireworks").GetComponent<ParticleRenderer>().sortingOrder = 100;
 		yield return new WaitForSeconds(1f);
 		GameObject.Find("Fireworks").GetComponent<EllipsoidParticleEmitter>().emit = false;
-		yield break;
 	}
 
 	private void ItemStr(int no)
@@ -228,23 +197,7 @@ public class biryani_sc1 : MonoBehaviour
 		GameObject.Find("ON").GetComponent<SpriteRenderer>().enabled = false;
 		GameObject.Find("Off").GetComponent<SpriteRenderer>().enabled = true;
 		GameObject.Find("Smoke Bulk").GetComponent<ParticleSystem>().Play();
-		iTween.MoveTo(GameObject.Find("Oilbottle"), iTween.Hash(new object[]
-		{
-			"x",
-			1.71f,
-			"easeType",
-			"linear",
-			"time",
-			2.2f,
-			"delay",
-			3.4f,
-			"islocal",
-			true,
-			"onComplete",
-			"startPouringOil",
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
+		iTween.MoveTo(GameObject.Find("Oilbottle"), iTween.Hash("x", 1.71f, "easeType", "linear", "time", 2.2f, "delay", 3.4f, "islocal", true, "onComplete", "startPouringOil", "oncompletetarget", base.transform.gameObject));
 	}
 
 	private IEnumerator startPouringOil()
@@ -252,47 +205,14 @@ public class biryani_sc1 : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		GameObject.Find("Oilbottle").GetComponent<SpriteRenderer>().enabled = true;
 		GameObject.Find("Oilbottle").transform.GetChild(0).GetComponent<ParticleSystem>().Play();
-		iTween.ScaleTo(GameObject.Find("oilinpan"), iTween.Hash(new object[]
-		{
-			"x",
-			1f,
-			"y",
-			1f,
-			"easeType",
-			"linear",
-			"time",
-			4.2f,
-			"delay",
-			1f,
-			"onComplete",
-			"finishedPouring",
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
-		yield break;
+		iTween.ScaleTo(GameObject.Find("oilinpan"), iTween.Hash("x", 1f, "y", 1f, "easeType", "linear", "time", 4.2f, "delay", 1f, "onComplete", "finishedPouring", "oncompletetarget", base.transform.gameObject));
 	}
 
 	private void finishedPouring()
 	{
 		GameObject.Find("Oilbottle").GetComponent<SpriteRenderer>().enabled = false;
 		GameObject.Find("Oilbottle").transform.GetChild(0).GetComponent<ParticleSystem>().Stop();
-		iTween.MoveTo(GameObject.Find("MakingItems"), iTween.Hash(new object[]
-		{
-			"x",
-			6.13f,
-			"easeType",
-			"linear",
-			"time",
-			1.2f,
-			"delay",
-			1f,
-			"islocal",
-			true,
-			"onComplete",
-			"enableAll",
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
+		iTween.MoveTo(GameObject.Find("MakingItems"), iTween.Hash("x", 6.13f, "easeType", "linear", "time", 1.2f, "delay", 1f, "islocal", true, "onComplete", "enableAll", "oncompletetarget", base.transform.gameObject));
 	}
 
 	private void enableAll()
@@ -312,30 +232,12 @@ public class biryani_sc1 : MonoBehaviour
 	{
 		GameObject.Find("Pointer").GetComponent<MeshRenderer>().enabled = true;
 		GameObject.Find("Pointer").transform.localPosition = new Vector3(startx, starty, 10f);
-		iTween.MoveTo(GameObject.Find("Pointer"), iTween.Hash(new object[]
-		{
-			"x",
-			endX,
-			"y",
-			endy,
-			"easeType",
-			"linear",
-			"time",
-			1.2f,
-			"delay",
-			0.4f,
-			"loopType",
-			iTween.LoopType.loop,
-			"onComplete",
-			string.Empty,
-			"oncompletetarget",
-			base.transform.gameObject
-		}));
+		iTween.MoveTo(GameObject.Find("Pointer"), iTween.Hash("x", endX, "y", endy, "easeType", "linear", "time", 1.2f, "delay", 0.4f, "loopType", iTween.LoopType.loop, "onComplete", string.Empty, "oncompletetarget", base.transform.gameObject));
 	}
 
 	private void showPointer(int k)
 	{
-		UnityEngine.Debug.Log("k value" + k);
+		Debug.Log("k value" + k);
 		iTween.Stop(GameObject.Find("Pointer"));
 		if (k == 0)
 		{
@@ -373,17 +275,7 @@ public class biryani_sc1 : MonoBehaviour
 
 	private void sceneSwitcher(float i)
 	{
-		iTween.MoveTo(GameObject.Find("tk2dCamera"), iTween.Hash(new object[]
-		{
-			"x",
-			i,
-			"easeType",
-			iTween.EaseType.easeInCirc,
-			"time",
-			1f,
-			"delay",
-			0.1f
-		}));
+		iTween.MoveTo(GameObject.Find("tk2dCamera"), iTween.Hash("x", i, "easeType", iTween.EaseType.easeInCirc, "time", 1f, "delay", 0.1f));
 	}
 
 	private void SceneFunc()
@@ -409,22 +301,22 @@ public class biryani_sc1 : MonoBehaviour
 		}
 		if (GameManager.Instance.SelectedScene == 13)
 		{
-			UnityEngine.Debug.Log("clcked");
+			Debug.Log("clcked");
 			this.showPointer(7);
 			GameManager.Instance.isSceneThree = false;
 			this.sceneSwitcher(22.42f);
 		}
 	}
 
-	private UnityEngine.AudioSource thisAudio;
+	private AudioSource thisAudio;
 
-	public UnityEngine.GameObject[] items;
+	public GameObject[] items;
 
 	private int count;
 
 	private bool isCollide;
 
-	public UnityEngine.GameObject[] ItemsToCut;
+	public GameObject[] ItemsToCut;
 
 	private int CuttingCount;
 
