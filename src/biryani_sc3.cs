@@ -7,7 +7,7 @@ public class biryani_sc3 : MonoBehaviour {
 	int count=0;
 	bool isCollide=false;
 	int TotalItemPieces=7;
-	int Temp=1;
+	int cuttingItemNo=1;
 	public GameObject[] ItemsToCut;
 	int CuttingCount=0;
 	int arrItem=0;
@@ -73,10 +73,10 @@ public class biryani_sc3 : MonoBehaviour {
 		GameObject.Find("Burst (7)").GetComponent<ParticleSystem>().Play();
 		CuttingCount=0;
 		isCollide=false;
-		Temp=Temp+1;
+		cuttingItemNo=cuttingItemNo+1;
 		
-		Debug.Log("temp value"+Temp);
-		ItemStr(Temp);
+		Debug.Log("temp value"+cuttingItemNo);
+		ItemStr(cuttingItemNo);
 	}
 
 	void startAnimation(GameObject obj){

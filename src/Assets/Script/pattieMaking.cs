@@ -9,7 +9,7 @@ public class pattieMaking : MonoBehaviour {
 	private AudioSource thisAudio;
 	public GameObject[] dialgues;
 	string dialgueCategory ;
-	int temp = 1;
+	int selectedItem = 1;
 	int tempSauce =1;
 	float inc = 0.5f;
 	int count =1;
@@ -102,7 +102,7 @@ public class pattieMaking : MonoBehaviour {
 							OB.transform.parent = GameObject.Find ("donutMaterial").transform;
 							OB.AddComponent<tk2dSprite> ();
 							OB.GetComponent<tk2dSprite> ().Collection = GameObject.Find ("ScreenToppings").GetComponent<tk2dSprite> ().Collection;
-							OB.GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + temp + ")");
+							OB.GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + selectedItem + ")");
 							if (dialgueCategory == "topping (") {
 								OB.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
 							}
@@ -228,12 +228,12 @@ public class pattieMaking : MonoBehaviour {
 			"islocal",true,"easeType",iTween.EaseType.easeInOutBounce,"time",0.1));
 		iTween.MoveTo(GameObject.Find("prev"),iTween.Hash("y",-4.08f,
 			"islocal",true,"easeType",iTween.EaseType.easeInOutBounce,"time",0.1));
-		temp =  k;
+		selectedItem =  k;
 		isDialogueDisable = true;
 		if(dialgueCategory == "circle (" || dialgueCategory == "flower (" || dialgueCategory == "heart (" || dialgueCategory == "mickey (")
 		{
 			GameObject.Find ("donut (1)").GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 1f);
-			GameObject.Find ("donut (1)").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
+			GameObject.Find ("donut (1)").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + ")");
 		}
 		if(dialgueCategory == "topping (")
 		{
@@ -245,7 +245,7 @@ public class pattieMaking : MonoBehaviour {
 		}
 		if(dialgueCategory == "cooked (")
 		{
-			selectedFlavor(temp);
+			selectedFlavor(selectedItem);
 			GameObject.Find ("PowderBowl").GetComponent<MeshRenderer>().enabled =true;
 			GameObject.Find ("Powder").GetComponent<MeshRenderer>().enabled =true;
 
@@ -254,7 +254,7 @@ public class pattieMaking : MonoBehaviour {
 		if(dialgueCategory == "bear (")
 		{
 			GameObject.Find ("ScreenBear").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
-			GameObject.Find ("ScreenBear").GetComponent<tk2dSprite>().SetSprite("bear ("+temp+")");	
+			GameObject.Find ("ScreenBear").GetComponent<tk2dSprite>().SetSprite("bear ("+selectedItem+")");	
 		}
 		if(dialgueCategory == "fruit")
 		{
@@ -263,7 +263,7 @@ public class pattieMaking : MonoBehaviour {
 			OB.AddComponent<tk2dSprite>();
 			OB.GetComponent<tk2dSprite>().Collection = GameObject.Find ("Flavour").
 				GetComponent<tk2dSprite>().Collection;
-			OB.GetComponent<tk2dSprite>().SetSprite("fruit"+temp);
+			OB.GetComponent<tk2dSprite>().SetSprite("fruit"+selectedItem);
 			OB.GetComponent<tk2dSprite>().SortingOrder = 17;
 			OB.transform.localPosition = new Vector3(0.07f,2.71f,10f);
 			OB.AddComponent<Drag> ();
@@ -277,7 +277,7 @@ public class pattieMaking : MonoBehaviour {
 			OB.AddComponent<tk2dSprite>();
 			OB.GetComponent<tk2dSprite>().Collection = GameObject.Find ("Flavour").
 				GetComponent<tk2dSprite>().Collection;
-			OB.GetComponent<tk2dSprite>().SetSprite("toppings"+temp);
+			OB.GetComponent<tk2dSprite>().SetSprite("toppings"+selectedItem);
 			OB.GetComponent<tk2dSprite>().SortingOrder = 17;
 			OB.transform.localPosition = new Vector3(-0.1472752f,1.974844f,10f);
 			OB.AddComponent<Drag> ();
@@ -489,7 +489,7 @@ public class pattieMaking : MonoBehaviour {
 						value += inc;
 				Debug.Log ("value" + value);
 				if (value >12.1f) {
-					GameObject.Find ("pattieCook").GetComponent<tk2dSprite>().SetSprite("cooked ("+temp+")");
+					GameObject.Find ("pattieCook").GetComponent<tk2dSprite>().SetSprite("cooked ("+selectedItem+")");
 					obj.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 1f);
 				} else if (value < 3f) {
 					obj.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0.9f);

@@ -17,7 +17,7 @@ public  class Drag:MonoBehaviour
     private bool isWhisker;
     private bool isBowlDone;
     private bool isBlenderDone;
-    private int temp;
+    private int initialSortingOrder;
     private bool isMain;
     private float value;
     private Vector3 curScreenPoint;
@@ -36,7 +36,7 @@ public  class Drag:MonoBehaviour
             ActionDownEvent();
         }
 
-        temp = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
+        initialSortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
         gameObject.GetComponent<SpriteRenderer>().sortingOrder = 350;
         iTween.Pause(gameObject);
 

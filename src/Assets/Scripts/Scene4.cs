@@ -90,7 +90,7 @@ public class Scene4 : MonoBehaviour
 
     private string sauceTypes = "circle";
 
-    private int temp = 1;
+    private int selectedItem = 1;
     private int tempSauce = 1;
     private int tempShape = 1;
 
@@ -126,7 +126,7 @@ public class Scene4 : MonoBehaviour
 					GameObject g2 = new GameObject("item" + count++);
 					g2.AddComponent<tk2dSprite>();
 					g2.GetComponent<tk2dSprite>().Collection = GameObject.Find("wafer").GetComponent<tk2dSprite>().Collection;
-                    g2.GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
+                    g2.GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + ")");
 					
 					g2.GetComponent<tk2dSprite>().SortingOrder = 14;
 					g2.tag = "custom";
@@ -207,7 +207,7 @@ public class Scene4 : MonoBehaviour
         tempSelection = k;
         StartCoroutine(emitSpark());
         iTween.MoveTo(GameObject.Find("ButtonsBar"), iTween.Hash("y", 0.23f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 0.1f));
-        temp = k;
+        selectedItem = k;
         isDialogueDisable = true;
         if (dialgueCategory == "salad")
         {
@@ -512,15 +512,15 @@ public class Scene4 : MonoBehaviour
     }
 
     #region chocolate
-    private float Desc = 1;
+    private float juiceLevel = 1;
     #endregion
     #region lick
 
     public void licking()
     {
-        Desc -= 0.1f;
-        GameObject.Find("JuiceWater").transform.localScale = new Vector3(GameObject.Find("JuiceWater").transform.localScale.x, Desc, 1);
-        if (Desc <= 0)
+        juiceLevel -= 0.1f;
+        GameObject.Find("JuiceWater").transform.localScale = new Vector3(GameObject.Find("JuiceWater").transform.localScale.x, juiceLevel, 1);
+        if (juiceLevel <= 0)
         {
             GameObject.Find("dummyRect").GetComponent<tk2dButton>().enabled = false;
 

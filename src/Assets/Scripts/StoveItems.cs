@@ -267,8 +267,8 @@ public class StoveItems : MonoBehaviour
 
     void emitSpark()
     {
-        int temp = UnityEngine.Random.Range(0, 3);
-        GameObject.Find("Sparks").gameObject.transform.GetChild(temp).GetComponent<ParticleSystem>().Play();
+        int randsparkVal = UnityEngine.Random.Range(0, 3);
+        GameObject.Find("Sparks").gameObject.transform.GetChild(randsparkVal).GetComponent<ParticleSystem>().Play();
     }
 
 

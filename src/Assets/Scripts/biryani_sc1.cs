@@ -32,9 +32,9 @@ public class biryani_sc1 : MonoBehaviour
 		GameObject.Find("Burst (7)").GetComponent<ParticleSystem>().Play();
 		this.CuttingCount = 0;
 		this.isCollide = false;
-		this.Temp++;
-		Debug.Log("temp value" + this.Temp);
-		this.ItemStr(this.Temp);
+		this.cuttingItemNo++;
+		Debug.Log("temp value" + this.cuttingItemNo);
+		this.ItemStr(this.cuttingItemNo);
 	}
 
 	private void startAnimation(GameObject obj)
@@ -322,7 +322,7 @@ public class biryani_sc1 : MonoBehaviour
 
 	private int TotalItemPieces = 7;
 
-	private int Temp = 1;
+	private int cuttingItemNo = 1;
 
 	private int arrItem;
 

@@ -6,7 +6,7 @@ public class biryani_sc2 : MonoBehaviour {
 	public GameObject[] items;
 	int count;
 	int TotalItemPieces = 7;
-	int Temp = 1;
+	int cuttingItemNo = 1;
 	int finalItem = 10;
 	bool isCollide;
 	public GameObject[] ItemsToCut;
@@ -76,9 +76,9 @@ public class biryani_sc2 : MonoBehaviour {
         GameObject.Find("Burst (7)").GetComponent<ParticleSystem>().Play();
 		CuttingCount = 0;
 		isCollide = false;
-		Temp++;
-		Debug.Log("temp value" +Temp);
-		ItemStr(Temp);
+		cuttingItemNo++;
+		Debug.Log("temp value" +cuttingItemNo);
+		ItemStr(cuttingItemNo);
 	}
 
 	void startAnimation(GameObject obj){

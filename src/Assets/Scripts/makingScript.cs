@@ -15,7 +15,7 @@ public class makingScript : MonoBehaviour {
 		float cameraXvalue;
 		string cuttingItemStr;
 		int TotalItemPieces=7;
-		int Temp=1;
+		int cuttingItemNo=1;
 		int finalItem=10;
 		string strName;
 
@@ -60,10 +60,10 @@ public class makingScript : MonoBehaviour {
 							GameObject.Find("Sc2next").GetComponent<tk2dButton>().enabled=true;
 							GameObject.Find("Sc2next").GetComponent<MeshRenderer>().enabled=true;
 											}
-										if (Temp < ItemsToCut.Length) {
-												iTween.MoveTo (ItemsToCut [Temp], iTween.Hash ("y", 1f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 1f, "onComplete", "reset", "oncompletetarget", this.transform.gameObject));
+										if (cuttingItemNo < ItemsToCut.Length) {
+												iTween.MoveTo (ItemsToCut [cuttingItemNo], iTween.Hash ("y", 1f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 1f, "onComplete", "reset", "oncompletetarget", this.transform.gameObject));
 
-												iTween.MoveTo (ItemsToCut [Temp - 1], iTween.Hash ("x", 18.91f, "islocal", true, "easeType", iTween.EaseType.linear, "time", 0.2f));
+												iTween.MoveTo (ItemsToCut [cuttingItemNo - 1], iTween.Hash ("x", 18.91f, "islocal", true, "easeType", iTween.EaseType.linear, "time", 0.2f));
 										}
 										
 								} else {
@@ -133,9 +133,9 @@ public class makingScript : MonoBehaviour {
 		GameObject.Find ("Burst (7)").GetComponent<ParticleSystem> ().Play ();
 				CuttingCount = 0;
 				isCollide = false;
-				Temp += 1;
-		Debug.Log("temp value"+Temp);
-				ItemStr (Temp);
+				cuttingItemNo += 1;
+		Debug.Log("temp value"+cuttingItemNo);
+				ItemStr (cuttingItemNo);
 				
 
 	}
@@ -221,14 +221,14 @@ public class makingScript : MonoBehaviour {
 			if(GameManager.Instance.SelectedDumpling == 1)
 			{
 				count=1;
-				Temp=2;
+				cuttingItemNo=2;
 				arrItem=1;
 				ItemStr(2);
 			}
 			else
 			{
 				count=0;
-				Temp=1;
+				cuttingItemNo=1;
 				arrItem=0;
 				ItemStr(1);
 			}

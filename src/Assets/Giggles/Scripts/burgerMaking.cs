@@ -8,7 +8,7 @@ public class burgerMaking : MonoBehaviour
 	public GameObject[] dialgues;
 	string dialgueCategory;
 	string imageStr;
-	int temp = 1, tempSauce = 1, tempShape = 1;
+	int selectedItem = 1, tempSauce = 1, tempShape = 1;
 	float inc = 0.5f;
 	int sceneno;
 	bool isDialogueDisable;
@@ -94,7 +94,7 @@ public class burgerMaking : MonoBehaviour
 	public void nextBtn(){
 		GameObject.Find("Pan").SetActive(false);
 		GameObject.Find("mould").transform.localPosition = new Vector3(6.56f,0.23f,-18.05469f);
-		shapes[temp-1].transform.localPosition = new Vector3(7.63f,1.734689f,-18.05469f);
+		shapes[selectedItem-1].transform.localPosition = new Vector3(7.63f,1.734689f,-18.05469f);
 		iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",19.26f,"islocal",true,"easeType",iTween.EaseType.spring,"time",1.0f,"onComplete","Freezing","oncompletetarget",this.gameObject));
 	}
 
@@ -179,54 +179,54 @@ public class burgerMaking : MonoBehaviour
 			
 			iTween.MoveTo(GameObject.Find ("prev"),iTween.Hash("y",-4.08f,"islocal",true,"easeType",iTween.EaseType.easeInOutBounce,"time",0.1f));
 			thisAudio.Play ();
-			temp = k;
+			selectedItem = k;
 			isDialogueDisable = true;
 			if (dialgueCategory == "syrup") {
 				GameObject.Find("syrup").GetComponent<MeshRenderer>().enabled = true;
-				GameObject.Find ("syrup").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + temp);
+				GameObject.Find ("syrup").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + selectedItem);
 			}
 			
 			
 			if (dialgueCategory == "candy (") {
-				Debug.Log("number "+temp);
+				Debug.Log("number "+selectedItem);
 				
 				GameObject.Find("mould").GetComponent<MeshRenderer>().enabled = true;
-				GameObject.Find ("mould").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + temp + ")");
-				if(temp==1){
+				GameObject.Find ("mould").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + selectedItem + ")");
+				if(selectedItem==1){
 					CandyName ="candy1";
 					CandySelection = "candyShape1";
 					
 				}
-				else if(temp==2){
+				else if(selectedItem==2){
 					CandyName ="candy2";
 					CandySelection = "candyShape2";
 					
 				}
-				else if(temp==3){
+				else if(selectedItem==3){
 					CandyName ="candy3";
 					CandySelection = "candyShape3";
 					
 					
 				}
-				else if(temp==4){
+				else if(selectedItem==4){
 					CandyName ="candy4";
 					CandySelection = "candyShape4";
 
 				}
-				else if(temp==5){
+				else if(selectedItem==5){
 					CandyName ="candy5";
 					CandySelection = "candyShape5";		
 					
 				}
-				else if(temp==6){
+				else if(selectedItem==6){
 					CandyName ="candy6";
 					CandySelection = "candyShape6";
 					
 				}
 				GameManager.Instance.CandySelected = CandyName;
-				GameManager.Instance.candyShapeSelected=temp;
+				GameManager.Instance.candyShapeSelected=selectedItem;
 				for(int i=0;i<shapes.Length;i++){
-					if(i==temp-1){
+					if(i==selectedItem-1){
 						shapes[i].SetActive(true);
 					}
 					else{
@@ -247,19 +247,19 @@ public class burgerMaking : MonoBehaviour
 			
 			if (dialgueCategory == "cream (") {
 				GameObject.Find("cream").GetComponent<MeshRenderer>().enabled = true;
-				GameObject.Find("cream").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
+				GameObject.Find("cream").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + ")");
 			}
 			
 			
 			if (dialgueCategory == "fruit (") {
 				GameObject.Find("fruits").GetComponent<MeshRenderer>().enabled = true;
-				GameObject.Find("fruits").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
+				GameObject.Find("fruits").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + ")");
 			}
 			
 			
 			if(dialgueCategory == "face (") {
 				GameObject.Find("face").GetComponent<MeshRenderer>().enabled = true;
-				GameObject.Find("face").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
+				GameObject.Find("face").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + ")");
 				isDone = true;
 				GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 				GameObject.Find ("next").GetComponent<MeshRenderer>().enabled = true;
@@ -270,7 +270,7 @@ public class burgerMaking : MonoBehaviour
 				GO.transform.parent = GameObject.Find("bunbottom").transform;
 				GO.AddComponent<tk2dSprite>();
 				GO.GetComponent<tk2dSprite>().Collection = GameObject.Find("bunbottom").GetComponent<tk2dSprite>().Collection;
-				GO.GetComponent<tk2dSprite>().SetSprite("s" + temp + dialgueCategory);
+				GO.GetComponent<tk2dSprite>().SetSprite("s" + selectedItem + dialgueCategory);
 				
 				GO.transform.localPosition = new Vector3(0.0f , GO.transform.position.y + burgerHeight, 10.0f);
 				GO.GetComponent<tk2dSprite>().SortingOrder = 9;
@@ -281,7 +281,7 @@ public class burgerMaking : MonoBehaviour
 			}
 			if(dialgueCategory == "_02")
 			{
-				GameObject.Find ("sideOrders").GetComponent<tk2dSprite> ().SetSprite (temp + dialgueCategory );
+				GameObject.Find ("sideOrders").GetComponent<tk2dSprite> ().SetSprite (selectedItem + dialgueCategory );
 				GameObject.Find("sideOrders").GetComponent<MeshRenderer>().enabled = true;
 				GameObject.Find ("next").GetComponent<tk2dButton>().enabled = true;
 				GameObject.Find ("next").GetComponent<MeshRenderer>().enabled = true;
@@ -534,7 +534,7 @@ public class burgerMaking : MonoBehaviour
 
 			if(value >12.1f)
 			{
-				GameObject.Find("pattieCook").GetComponent<tk2dSprite>().SetSprite("cooked ("+temp+")");
+				GameObject.Find("pattieCook").GetComponent<tk2dSprite>().SetSprite("cooked ("+selectedItem+")");
 				obj.GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,1f);
 			}
 			else if(value <3.0f) { obj.GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0.9f); }

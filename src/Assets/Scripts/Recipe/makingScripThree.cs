@@ -10,7 +10,7 @@ public class makingScripThree : MonoBehaviour {
 		int count = 0;
 		bool isCollide = false;
 		public GameObject[] ItemsToCut;
-		int CuttingCount = 0;
+		int spoonFillCount = 0;
 		int pieceCount=0;
 		string cuttingItemStr;
 		bool isSpoonFilled=false;
@@ -51,7 +51,7 @@ public class makingScripThree : MonoBehaviour {
 								Debug.Log ("inside spoon");
 								
 								isSpoonFilled = true;
-								CuttingCount += 1;
+								spoonFillCount += 1;
 								GameObject.Find ("Spoon").GetComponent<tk2dSprite> ().SetSprite ("inbowl");
 								showPointer (16);
 						}
@@ -156,7 +156,7 @@ public class makingScripThree : MonoBehaviour {
 						GameObject.Find ("Burst (6)").GetComponent<ParticleSystem> ().Play ();
 						GameObject.Find ("SPARKLE (2)").GetComponent<AudioSource> ().Play ();
 				}
-				if (CuttingCount < 3) {
+				if (spoonFillCount < 3) {
 						
 						showPointer (15);
 						isSpoonFilled = false;

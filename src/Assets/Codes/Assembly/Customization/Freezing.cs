@@ -13,7 +13,7 @@ public class Freezing : MonoBehaviour {
 	private bool isDialogueDisable,pizzaBakingStarted,isPizzaDone,isCheese,startEating,isCaptureStarted,isOvenSwitchEnable,isPattiePlaced;
 	private int picCount,toolCounter;
 	private string sauceTypes = "circle";
-	private int temp =1,tempSauce=1,tempShape=1;
+	private int selectedItem =1,tempSauce=1,tempShape=1;
 	float inc = 0.5f;
 	int count = 1;
 	private float value = 0.5f;
@@ -55,7 +55,7 @@ public class Freezing : MonoBehaviour {
 								myClone1.transform.parent=GameObject.Find ("donutMaterial").transform;
 								myClone1.AddComponent<tk2dSprite>();
 								myClone1.GetComponent<tk2dSprite>().Collection=GameObject.Find ("ScreenToppings").GetComponent<tk2dSprite>().Collection;
-								myClone1.GetComponent<tk2dSprite>().SetSprite(dialgueCategory+temp+")");
+								myClone1.GetComponent<tk2dSprite>().SetSprite(dialgueCategory+selectedItem+")");
 								if(dialgueCategory=="topping (")
 								{
 									myClone1.transform.localScale=new Vector3(1.2f,1.2f,1.2f);
@@ -157,16 +157,16 @@ public class Freezing : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("prev"),iTween.Hash("y",-4.08f,"islocal",true,"easeType",iTween.EaseType.easeInOutBounce,"time",.1f));
 
 
-		temp = k;
+		selectedItem = k;
 		isDialogueDisable=true;
 
 		if (dialgueCategory == "circle (" || dialgueCategory == "flower (" || dialgueCategory == "heart (" || dialgueCategory == "mickey (") {
 			GameObject.Find ("donut (1)").GetComponent <tk2dSprite>().color=new Color (1,1,1,1);
-			GameObject.Find ("donut (1)").GetComponent <tk2dSprite>().SetSprite (dialgueCategory + temp + ")");
+			GameObject.Find ("donut (1)").GetComponent <tk2dSprite>().SetSprite (dialgueCategory + selectedItem + ")");
 		}
 
 		if (dialgueCategory == "cooked (") {
-			selectedFlavor (temp);
+			selectedFlavor (selectedItem);
 
 			GameObject.Find ("PowderBowl").GetComponent<MeshRenderer> ().enabled = true;
 			GameObject.Find ("Powder").GetComponent<MeshRenderer> ().enabled = true;
@@ -174,14 +174,14 @@ public class Freezing : MonoBehaviour {
 		}
 		if (dialgueCategory == "bear (") {
 			GameObject.Find ("ScreenBear").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1);
-			GameObject.Find ("ScreenBear").GetComponent<tk2dSprite> ().SetSprite ("bear (" + temp + ")");
+			GameObject.Find ("ScreenBear").GetComponent<tk2dSprite> ().SetSprite ("bear (" + selectedItem + ")");
 		}
 		if (dialgueCategory == "fruit") {
 			GameObject fruitClone = new GameObject ("custom" + count++);
 			fruitClone.transform.parent = GameObject.Find ("CupCover").transform;
 			fruitClone.AddComponent<tk2dSprite> ();
 			fruitClone.GetComponent<tk2dSprite> ().Collection = GameObject.Find ("Flavour").GetComponent<tk2dSprite> ().Collection;
-			fruitClone.GetComponent<tk2dSprite> ().SetSprite ("fruit" + temp);
+			fruitClone.GetComponent<tk2dSprite> ().SetSprite ("fruit" + selectedItem);
 			fruitClone.GetComponent<tk2dSprite> ().SortingOrder = 17;
 			fruitClone.transform.localPosition = new Vector3 (0.07f, 2.71f, 10);
 			fruitClone.AddComponent<Drag> ();
@@ -193,7 +193,7 @@ public class Freezing : MonoBehaviour {
 			toppingClone.transform.parent = GameObject.Find ("CupCover").transform;
 			toppingClone.AddComponent<tk2dSprite> ();
 			toppingClone.GetComponent<tk2dSprite> ().Collection = GameObject.Find ("Flavour").GetComponent<tk2dSprite> ().Collection;
-			toppingClone.GetComponent<tk2dSprite> ().SetSprite ("toppings" + temp);
+			toppingClone.GetComponent<tk2dSprite> ().SetSprite ("toppings" + selectedItem);
 			toppingClone.GetComponent<tk2dSprite> ().SortingOrder = 17;
 			toppingClone.transform.localPosition = new Vector3 (-0.1472752f, 1.974844f, 10);
 			toppingClone.AddComponent<Drag> ();
@@ -414,7 +414,7 @@ public class Freezing : MonoBehaviour {
 			value += inc;
 			Debug.Log ("value" + value);
 			if (value > 12.1f) {
-				GameObject.Find ("pattieCook").GetComponent<tk2dSprite> ().SetSprite ("cooked (" + temp + ")");
+				GameObject.Find ("pattieCook").GetComponent<tk2dSprite> ().SetSprite ("cooked (" + selectedItem + ")");
 				obj.GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1);
 			} else if (value < 3) {
 				obj.GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0.9f);
