@@ -37,7 +37,7 @@ public class BiryaniTests : SceneTest
     static Func<string> PanSprite = () => Get<SpriteRenderer>("bowlitem7").sprite?.name;
 
     [Fact]
-    public void J12_FryingPoursOilTakesEachIngredientAndStirs()
+    public void FryingPoursOilTakesEachIngredientAndStirs()
     {
         biryani_sc1 scene = Kitchen<biryani_sc1>(10, out GameObject[] items);
         Host.Frame();
@@ -74,7 +74,7 @@ public class BiryaniTests : SceneTest
     }
 
     [Fact]
-    public void J13_RiceIsPouredThenCookedInTheTurningPot()
+    public void RiceIsPouredThenCookedInTheTurningPot()
     {
         biryani_sc2 scene = Kitchen<biryani_sc2>(2, out GameObject[] items);
         Host.Run(3f);
@@ -103,7 +103,7 @@ public class BiryaniTests : SceneTest
     }
 
     [Fact]
-    public void J14_ColourTurnsThePotAndTheLidClosesAfterTheLast()
+    public void ColourTurnsThePotAndTheLidClosesAfterTheLast()
     {
         biryani_sc3 scene = Kitchen<biryani_sc3>(5, out GameObject[] items);
         Host.Frame();

@@ -75,7 +75,7 @@ public class DecoratingTests : SceneTest
     }
 
     [Fact]
-    public void J21_ServingChoosesEatsTakesScreenshotsAndUnlocks()
+    public void ServingChoosesEatsTakesScreenshotsAndUnlocks()
     {
         Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
         File.Delete(Path.Combine(Application.dataPath, "screen2.png"));
@@ -125,7 +125,7 @@ public class DecoratingTests : SceneTest
     }
 
     [Fact]
-    public void J22_FreezingThenToppingsPlacedAndEaten()
+    public void FreezingThenToppingsPlacedAndEaten()
     {
         Table();
         MakeAll(new[] { typeof(tk2dSprite) }, "fire (1)", "fire (2)", "ScreenToppings", "ScreenBear");
@@ -199,7 +199,7 @@ public class DecoratingTests : SceneTest
     }
 
     [Fact]
-    public void J23_CandyMakerUnlocksFillsFreezesDecoratesCooksAndIsEaten()
+    public void CandyMakerUnlocksFillsFreezesDecoratesCooksAndIsEaten()
     {
         burgerMaking scene = CandyMaker();
         Host.Frame();
@@ -259,7 +259,7 @@ public class DecoratingTests : SceneTest
     }
 
     [Fact]
-    public void J24_DonutShapedColouredToppedCookedAndEaten()
+    public void DonutShapedColouredToppedCookedAndEaten()
     {
         GameManager.Instance.selectedFlavour = 3;
         Table();

@@ -6,7 +6,7 @@ using Xunit;
 public class DragTests : SceneTest
 {
     [Fact]
-    public void J5_DraggedItemsFollowTheMouseReturnStirAndKnead()
+    public void DraggedItemsFollowTheMouseReturnStirAndKnead()
     {
         GameObject item = Make("Item1", null, typeof(SpriteRenderer), typeof(Drag));
         item.transform.position = new Vector3(1, 1, 0);

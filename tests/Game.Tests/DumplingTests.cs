@@ -48,7 +48,7 @@ public class DumplingTests : SceneTest
     }
 
     [Fact]
-    public void J9_EachIngredientGoesIntoTheBowlAndTheNextIsOffered()
+    public void EachIngredientGoesIntoTheBowlAndTheNextIsOffered()
     {
         FillingScene(out GameObject[] items, out GameObject[] toCut);
         Host.Run(2.5f);
@@ -70,7 +70,7 @@ public class DumplingTests : SceneTest
     }
 
     [Fact]
-    public void J10_KnifeStrokesCutEachItemInTurnUntilTheOnion()
+    public void KnifeStrokesCutEachItemInTurnUntilTheOnion()
     {
         makingScript scene = FillingScene(out GameObject[] items, out GameObject[] toCut);
         GameManager.Instance.SelectedDumpling = 1;
@@ -108,7 +108,7 @@ public class DumplingTests : SceneTest
     }
 
     [Fact]
-    public void J11_WrapThreeThenSteamFiveDumplings()
+    public void WrapThreeThenSteamFiveDumplings()
     {
         GameObject spoon = Make("Spoon", null, typeof(SpriteRenderer), typeof(MeshRenderer), typeof(tk2dSprite), typeof(Drag));
         spoon.transform.position = new Vector3(-4, -2, 0);

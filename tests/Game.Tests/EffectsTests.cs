@@ -24,7 +24,7 @@ public class EffectsTests : SceneTest
     }
 
     [Fact]
-    public void J6_EffectsSpinSwingBlinkAndBringButtonsIn()
+    public void EffectsSpinSwingBlinkAndBringButtonsIn()
     {
         GameObject spinner = Make("spinner", null, typeof(rotateSomething));
         spinner.GetComponent<rotateSomething>().speed = 2f;
@@ -80,7 +80,7 @@ public class EffectsTests : SceneTest
     }
 
     [Fact]
-    public void J7_DialogueBlocksTheSceneForItsTimeAndVoicesPlayOne()
+    public void DialogueBlocksTheSceneForItsTimeAndVoicesPlayOne()
     {
         GameObject scene1 = Make("Scene1");
         GameObject button = Make("button", scene1, typeof(tk2dButton), typeof(BoxCollider));
@@ -117,7 +117,7 @@ public class EffectsTests : SceneTest
     }
 
     [Fact]
-    public void J8_DumplingChoiceSlidesCardsInAndStoresTheChoice()
+    public void DumplingChoiceSlidesCardsInAndStoresTheChoice()
     {
         adsManager.Instance.intializeAllAds();
         GoogleMobileAds.Api.InterstitialAd loaded = adsManager.Instance.interstitial;

@@ -21,7 +21,7 @@ public class KitchenTests : SceneTest
     }
 
     [Fact]
-    public void J15_CupGoesIntoTheOvenBakesAndTheDoorCloses()
+    public void CupGoesIntoTheOvenBakesAndTheDoorCloses()
     {
         GameManager.Instance.selectedFlavour = 2;
         Make("bakenext", null, Button);
@@ -50,7 +50,7 @@ public class KitchenTests : SceneTest
     }
 
     [Fact]
-    public void J16_IceCreamMachineMixesForTwentySecondsThenOffersNext()
+    public void IceCreamMachineMixesForTwentySecondsThenOffersNext()
     {
         GameManager.Instance.selectedFlavour = 3;
         Make("icecream", null, typeof(tk2dSprite));
@@ -102,7 +102,7 @@ public class KitchenTests : SceneTest
     }
 
     [Fact]
-    public void J17_LemonsAreCutOneByOneThenTheJuiceStandOpens()
+    public void LemonsAreCutOneByOneThenTheJuiceStandOpens()
     {
         lemonCutting scene = LemonStand(out GameObject[] lemons, out GameObject knife);
         GameObject stand = Make("Scene3", null, typeof(JuiceScene));
@@ -141,7 +141,7 @@ public class KitchenTests : SceneTest
     }
 
     [Fact]
-    public void J18_EightLemonsAreSqueezedThenTheJuiceIsDone()
+    public void EightLemonsAreSqueezedThenTheJuiceIsDone()
     {
         DialogueObjects();
         Make("lemon", null, typeof(MeshRenderer), typeof(tk2dSpriteAnimator));
@@ -175,7 +175,7 @@ public class KitchenTests : SceneTest
     }
 
     [Fact]
-    public void J19_DoughIsKneadedStampedAndFried()
+    public void DoughIsKneadedStampedAndFried()
     {
         MakeAll(Button, "next", "next1", "next2", "Sc3next");
         MakeAll(new[] { typeof(MeshRenderer) }, "Flour", "PointerBake");
@@ -255,7 +255,7 @@ public class KitchenTests : SceneTest
     }
 
     [Fact]
-    public void J20_StoveToolsAndThreeBowlsOfCorn()
+    public void StoveToolsAndThreeBowlsOfCorn()
     {
         Make("rect", null, typeof(BoxCollider)).transform.position = new Vector3(3, 2, 0);
         MakeAll(new[] { typeof(AudioSource) }, "Positiveplus", "Completion Sound");

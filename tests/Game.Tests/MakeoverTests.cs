@@ -41,7 +41,7 @@ public class MakeoverTests : SceneTest
     }
 
     [Fact]
-    public void J25_MakeUpAppliesFreeItemsLocksTheRestAndEnds()
+    public void MakeUpAppliesFreeItemsLocksTheRestAndEnds()
     {
         makeup scene = Room<makeup>(5, new[] { "hairs", "eyeShade", "lips", "blushon", "maskara", "girl" }, out GameObject[] items, out GameObject finalBtns);
         MakeAll(new[] { typeof(MeshRenderer) }, "eyeShadeLock12", "hairLock12");
@@ -99,7 +99,7 @@ public class MakeoverTests : SceneTest
     }
 
     [Fact]
-    public void J26_DressUpAppliesFreeItemsLocksTheRestAndEnds()
+    public void DressUpAppliesFreeItemsLocksTheRestAndEnds()
     {
         string[] parts = { "hairs", "shoes", "Shirt", "Lockets", "headBand", "suitCase", "girl" };
         dressup scene = Room<dressup>(6, parts, out GameObject[] items, out GameObject finalBtns);

@@ -17,7 +17,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J1_MainMenuStartsAdsShowsRateUsOnceAndLeadsOn()
+    public void MainMenuStartsAdsShowsRateUsOnceAndLeadsOn()
     {
         game mainMenu = MainMenu(out GameObject rateus, out GameObject controls);
         Host.Run(3f);
@@ -53,7 +53,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J2_ProgressSurvivesRestartEachUnderItsOwnKey()
+    public void ProgressSurvivesRestartEachUnderItsOwnKey()
     {
         Preferences.Instance.Level = 3;
         Preferences.Instance.Score = 40;
@@ -80,7 +80,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J3_AdsLoadOnceShowAndAppLovinEventsReachTheGame()
+    public void AdsLoadOnceShowAndAppLovinEventsReachTheGame()
     {
         adsManager.Instance.intializeAllAds();
         adsManager.Instance.intializeAllAds();
@@ -104,7 +104,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void J4_MusicAndKeptObjectsSurviveALevelLoad()
+    public void MusicAndKeptObjectsSurviveALevelLoad()
     {
         GameObject music = Make("BgSound", null, typeof(AudioSource), typeof(BgSoundController));
         GameObject kept = Make("Kept", null, typeof(dontDestroy));
