@@ -472,7 +472,7 @@ public class pattieMaking : MonoBehaviour {
 	{
 		if (!isOvenSwitchEnable) {
 			isOvenSwitchEnable = true;
-			StartCoroutine (openfolder ());
+			StartCoroutine (placeFinishBtn ());
 			GameObject.Find ("stovesound").GetComponent<AudioSource> ().Play ();
 			StartCoroutine (startMixingFunc2 (GameObject.Find ("fire (1)"), 0.08f));
 			iTween.Stop (GameObject.Find ("onBtn"));
@@ -504,7 +504,7 @@ public class pattieMaking : MonoBehaviour {
 				StartCoroutine (doughSteam (GameObject.Find("pattieCook"),0.7f));
 		}
 	}
-	IEnumerator openfolder()
+	IEnumerator placeFinishBtn()
 	{
 		yield return new WaitForSeconds (12f);
 		//placing finish btn

@@ -394,7 +394,7 @@ public class Freezing : MonoBehaviour {
 	{
 		if (!isOvenSwitchEnable) {
 			isOvenSwitchEnable = true;
-			StartCoroutine (openfolder ());
+			StartCoroutine (placeFinishBtn ());
 			GameObject.Find ("stovesound").GetComponent<AudioSource> ().Play ();
 			StartCoroutine (startMixingFunc2 (GameObject.Find ("fire (1)"), 0.08f));
 			iTween.Stop (GameObject.Find ("onBtn"));
@@ -433,7 +433,7 @@ public class Freezing : MonoBehaviour {
 	}
 		
 
-	IEnumerator openfolder()
+	IEnumerator placeFinishBtn()
 	{
 		yield return new WaitForSeconds (12f);
 		iTween.MoveTo(GameObject.Find("pattyBtn"),iTween.Hash("x",-2.013757f,"islocal",true,"easeType",iTween.EaseType.easeInOutBounce,"time",.6f));
