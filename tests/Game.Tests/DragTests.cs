@@ -21,6 +21,7 @@ public class DragTests : SceneTest
         Host.Release();
         Host.Frame();
         Assert.Equal(new Vector3(1, 1, 0), item.transform.position);
+        Assert.Equal(0, item.GetComponent<SpriteRenderer>().sortingOrder);
 
         for (int i = 0; i <= 8; i++) Make("bowlitem" + i, null, typeof(SpriteRenderer));
         Make("oilinpan", null, typeof(SpriteRenderer));

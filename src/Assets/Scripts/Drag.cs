@@ -102,6 +102,7 @@ public  class Drag:MonoBehaviour
     void OnMouseUp()
     {
         transform.position = new Vector3(initialPos.x, initialPos.y, initialPos.z);
+        gameObject.GetComponent<SpriteRenderer>().sortingOrder = initialSortingOrder;
         iTween.Resume(gameObject);
         if (ActionUpEvent != null)
         {
