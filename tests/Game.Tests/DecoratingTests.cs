@@ -128,9 +128,11 @@ public class DecoratingTests : SceneTest
     public void FreezingThenToppingsPlacedAndEaten()
     {
         Table();
-        MakeAll(new[] { typeof(tk2dSprite) }, "fire (1)", "fire (2)", "ScreenToppings", "ScreenBear");
+        MakeAll(new[] { typeof(tk2dSprite) }, "fire (2)", "ScreenToppings", "ScreenBear");
+        MakeAll(Sprite, "fire (1)");
         Make("bgSprRend (3)", null, typeof(SpriteRenderer));
-        Make("pattyBtn", null, typeof(MeshRenderer));
+        Make("pattyBtn", null, typeof(MeshRenderer), typeof(tk2dButton), typeof(rotateEffect1));
+        Make("onBtn", null, typeof(tk2dButton));
         MakeAll(new Type[0], "dialog1", "dialog2", "eat");
         GameObject donut = Make("donutMaterial", null, typeof(BoxCollider));
         donut.transform.position = new Vector3(2, -1, 0);
@@ -164,6 +166,10 @@ public class DecoratingTests : SceneTest
         Assert.Equal(9.49f, scene.dialgues[3].transform.localPosition.y, 2);
         Assert.Equal(0, CountClones());
         TwoScreenshots(scene.screenshot);
+
+        scene.OvenSwitch();
+        Host.Run(3f);
+        Assert.Equal(0.42f, Get<tk2dSprite>("fire (1)").color.a, 2);
 
         scene.eatBtn();
         Click(donut.transform.position);
@@ -209,6 +215,10 @@ public class DecoratingTests : SceneTest
         Host.Run(0.5f);
         Assert.False(Get<MeshRenderer>("lock4").enabled);
         Assert.True(Get<MeshRenderer>("lock5").enabled);
+        scene.onItemsPress(1);
+        scene.btnSelection(1);
+        scene.onItemsPress(2);
+        Assert.True(scene.shapes[1].activeSelf && !scene.shapes[0].activeSelf);
 
         Restart();
         scene = CandyMaker();

@@ -241,7 +241,9 @@ public class burgerMaking : MonoBehaviour
 
 				StartCoroutine(PanMovement(new Vector3(3.09f,3.65f,0.0f),1));
 
+				if (GameObject.Find("pattyBtn") != null) {
 				GameObject.Find("pattyBtn").SetActive(false);				
+				}
 			}
 
 			

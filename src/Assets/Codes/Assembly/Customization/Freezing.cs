@@ -506,7 +506,7 @@ public class Freezing : MonoBehaviour {
 			valuee += inc;
 			obj.GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, valuee);
 			yield return new WaitForSeconds (1);
-			StartCoroutine (startMixingFunc2 (GameObject.Find ("WaterJug (3)"), 0.08f));
+			StartCoroutine (startMixingFunc2 (GameObject.Find ("fire (1)"), 0.08f));
 		}
 	}
 
